@@ -1,0 +1,6 @@
+using UnityEngine ;
+
+public class TurnLeft_Button : AbstractWidget
+{
+    public RaceUI_NGUI gui ;
+}

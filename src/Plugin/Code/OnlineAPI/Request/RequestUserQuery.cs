@@ -1,0 +1,5 @@
+public class RequestUserQuery : RequestQueryBase
+{
+    public int? userId { get; set; }
+    public int? queryType { get; set; }
+}

@@ -1,0 +1,5 @@
+public class ResponseSmsSupport
+{
+	public int? status { get; set; }			//int
+    public bool support { get; set; }	    //bool
+}

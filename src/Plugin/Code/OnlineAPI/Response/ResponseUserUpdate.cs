@@ -1,0 +1,5 @@
+public class ResponseUserUpdate
+{
+    public int? status { get; set; }
+    public int? userId { get; set; }
+}

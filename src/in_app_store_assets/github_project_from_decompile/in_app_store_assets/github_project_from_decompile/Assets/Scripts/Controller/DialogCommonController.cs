@@ -1,0 +1,68 @@
+using Pain;
+using UnityEngine;
+using MiveMex.lib;
+
+public class DialogCommonController : AbstractController
+{
+    private DialogCommonView dialogCommonView;
+    public DialogCommonController()
+    {
+    }
+    private void Awake()
+    {
+        this.dialogCommonView = base.GetComponent<DialogCommonView>();
+        this.dialogCommonView.delConfirm = new UIEventListener.VoidDelegate(this.Confirm);
+        this.dialogCommonView.delCancel = new UIEventListener.VoidDelegate(this.Cancel);
+        this.dialogCommonView.delClose = new UIEventListener.VoidDelegate(this.Cancel);
+        base.DisableLevelView();
+    }
+    private void Confirm(GameObject button)
+    {
+        if (this.dialogCommonView.delConfirmAdditional != null)
+        {
+            this.dialogCommonView.delConfirmAdditional(button);
+        }
+        base.EnableLevelView();
+        this.Close();
+    }
+    private void Cancel(GameObject button)
+    {
+        if (this.dialogCommonView.delCancelAdditional != null)
+        {
+            this.dialogCommonView.delCancelAdditional(button);
+        }
+        base.EnableLevelView();
+        this.Close();
+    }
+    private void CloseWithoutDoAnything(GameObject button)
+    {
+        base.EnableLevelView();
+        this.Close();
+    }
+    private void Close()
+    {
+        if (this.dialogCommonView.ScaleAble)
+        {
+            this.dialogCommonView.MoveOut();
+            base.Invoke("CloseInvoke", 0.2f);
+        }
+        else
+        {
+            this.CloseInvoke();
+        }
+    }
+
+    protected void CloseInvoke()
+    {
+        this.Remove();
+    }
+    public override void Back(GameObject button)
+    {
+        this.dialogCommonView.delClose(button);
+    }
+    public void SetDepth(int depth)
+    {
+        UIPanel component = base.gameObject.GetComponent<UIPanel>();
+        component.depth = depth;
+    }
+}
