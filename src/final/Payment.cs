@@ -52,6 +52,14 @@ public class Payment
 		USER_INTOUCH
 	}
 
+	public enum Channel
+	{
+		MM = 1,
+		DADIANKA = 256,
+		NEWSTAR = 512,
+		QIANGZUAN = 2048
+	}
+
 	public delegate void PayResultDelegate(bool isSuccess, int code);
 
 	public const string TAG = "Payment";
@@ -140,7 +148,7 @@ public class Payment
 		}
 	}
 
-	public static void Pay(int buyId, Payment.PayResultDelegate callback, int? data)
+	public static void Pay(int buyId, Payment.PayResultDelegate callback, int? data = null)
 	{
 		Payment.currentPayPoint = PaymentSettings.GetPayPointFromBuyID(buyId);
 		Payment.Log(Payment.TAG, string.Concat(new object[]

@@ -225,7 +225,7 @@ public class CarController : AbstractController {
     {
         if (SceneConstant.SceneLast != -1)
         {
-            SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.ST_SCENE_CAR, SceneConstant.SceneLast);
+            SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Car, SceneConstant.SceneLast);
         }
         else
         {
@@ -233,11 +233,11 @@ public class CarController : AbstractController {
             {
                 if(LevelInfoManager.GetSelectedLevelInfo().ChapterId == 9)
                 {
-                    SceneConstant.ReplaceScene(this,(int)SceneConstant.SceneEnum.ST_SCENE_CAR,(int)EntryEnum.exam);
+                    SceneConstant.ReplaceScene(this,(int)SceneConstant.SceneEnum.Car,(int)EntryEnum.exam);
                 }
                 else
                 {
-                    SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.ST_SCENE_CAR, (int)EntryEnum.main);
+                    SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Car, (int)EntryEnum.main);
                 }
             }
             else
@@ -249,7 +249,7 @@ public class CarController : AbstractController {
 
     private void GotoLevelView(GameObject button)
     {
-        SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.ST_SCENE_CAR, (int)EntryEnum.main);
+        SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Car, (int)EntryEnum.main);
     }
 
     public static void Create(CommonController commonController)

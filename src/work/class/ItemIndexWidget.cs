@@ -9,9 +9,9 @@ public class ItemIndexWidget : AbstractWidget {
 
 	public UIAtlas atlas;
 	
-	public string imgDot;
+	public string imgDot = "IconDot";
 	
-	public string imgDotSelected;
+	public string imgDotSelected = "IconDotSelected";
 
 	// Use this for initialization
 

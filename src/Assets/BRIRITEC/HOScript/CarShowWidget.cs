@@ -62,7 +62,7 @@ public class CarShowWidget : MonoBehaviour {
             GameObject.Destroy(shadow.gameObject);
         }
 
-        string paintMaterial = carInfo.GetCurrentSelectedPaint();
+        PaintInfo paintMaterial = carInfo.GetCurrentSelectedPaint();
         MaterialFactory.SetupForView(car, paintMaterial);
 
         GameObject.Destroy(carCube);

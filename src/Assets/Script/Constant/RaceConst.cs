@@ -230,6 +230,7 @@ public class RaceConst
 	public enum RoadDirection
 	{
 		Positive = 1,
+		Forward = 1,
 		Reverse = -1
 	}
 }

@@ -21,6 +21,14 @@ public class SceneConstant
         Award
     }
 
+    // 从别处进入 CommonScene 时要打开的界面 (同 SceneEnum)
+    public static class CommonSceneTypeEnum
+    {
+        public const int LevelLocked = (int)SceneEnum.Level;
+        public const int CarSelect = (int)SceneEnum.Car;
+        public const int ExamUnlocked = (int)SceneEnum.Exam;
+    }
+
     private static Stack<int> viewStack = new Stack<int>();
 
     /** 切换场景，过滤逻辑中的循环依赖*/

@@ -47,17 +47,17 @@ public class AwardRankController : AbstractController
 	public void DoGetMatchStartInfo(GameObject go)
 	{
 		RaceGhostManager.currentLevelInfo = null;
-		rankView.SetWatting(flag: true, i18n.GetString(199) + "...");
+		rankView.SetWatting(true, i18n.GetString(199) + "...");
 		OnlineController.Instance.GetMatchStartInfo(OnRequestCallback);
 	}
 
 	protected void OnRequestCallback(object request, object response, int error)
 	{
 		ResponseAIInfo responseAIInfo = response as ResponseAIInfo;
-		rankView.SetWatting(flag: false, string.Empty);
+		rankView.SetWatting(false, string.Empty);
 		if (awardRankView != null)
 		{
-			awardRankView.ShowWaiting(flag: false, i18n.GetString(27) + "...");
+			awardRankView.ShowWaiting(false, i18n.GetString(27) + "...");
 		}
 		if (error != 0)
 		{
@@ -128,7 +128,7 @@ public class AwardRankController : AbstractController
 		EntityAwardRank currentEntity = AwardRankManager.Instance.GetCurrentEntity();
 		string format = i18n.GetString(242);
 		string content = string.Format(format, currentEntity.costValue.Value);
-		BuyInfoModel.Buy(new BuyInfo(0, AwardRankManager.CurrentEntity.matchId.Value, content, 1, currentEntity.costValue.Value, 6, null, null, null), this, BuySuccess, BuyError, forceBuy: false);
+		BuyInfoModel.Buy(new BuyInfo(0, AwardRankManager.CurrentEntity.matchId.Value, content, 1, currentEntity.costValue.Value, 6, null, null, null), this, BuySuccess, BuyError, false);
 	}
 
 	private void ShowDetail(GameObject btn)
@@ -267,18 +267,18 @@ public class AwardRankController : AbstractController
 	protected void OnGetAwardRequestCallback(object request, object response, int error)
 	{
 		ResponseQueryBase responseQueryBase = response as ResponseQueryBase;
-		rankView.SetWatting(flag: false, string.Empty);
+		rankView.SetWatting(false, string.Empty);
 		if (error == 1)
 		{
-			ComponentConstant.CreateDialog(null, this, i18n.GetString(24), OnlineController.Instance.GetOnlineErrorMsg(error));
+			ComponentConstant.CreateDialog(null, this, i18n.GetString(24), OnlineController.Instance.GetOnlineErrorMsg(error), null, null);
 		}
 		else if (error == 2)
 		{
-			ComponentConstant.CreateDialog(null, this, i18n.GetString(23), OnlineController.Instance.GetOnlineErrorMsg(error));
+			ComponentConstant.CreateDialog(null, this, i18n.GetString(23), OnlineController.Instance.GetOnlineErrorMsg(error), null, null);
 		}
 		else
 		{
-			AwardRankManager.CurrentEntity.SetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo, value: true);
+			AwardRankManager.CurrentEntity.SetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo, 1);
 			if (delGetAwardBack != null)
 			{
 				delGetAwardBack(null);
@@ -294,7 +294,7 @@ public class AwardRankController : AbstractController
 	public void ShowInputDialog(UIEventListener.VoidDelegate back = null)
 	{
 		delGetAwardBack = back;
-		rankView.SetWatting(flag: true, i18n.GetString(27) + "...");
+		rankView.SetWatting(true, i18n.GetString(27) + "...");
 		OnlineController.Instance.UploadGetAwardInfo(OnGetAwardRequestCallback);
 	}
 

@@ -62,7 +62,7 @@ Debug.Log("!! MainController Awake =========");
 				
 		if(isFirstIn){
 			if(GameSettings.IsDemoLevelFinished){
-				VehicleInfo heroVehicleinfo = CarInfoManager.GetCurrentCarInfo();
+				CarInfo heroVehicleinfo = CarInfoManager.GetCurrentCarInfo();
 				CarFacotry.CreateViewCar(
 					heroVehicleinfo.Alias, 
 					new Vector3(-1000000,0,0), 
@@ -296,7 +296,7 @@ Debug.Log("!! MainController ShowOnline ====");
 		ComponentConstant.CreateDialog(null, this, 
 			i18n.GetString(I18nType.MAIN_GET_COINS),
 			string.Format(i18n.GetString(I18nType.MAIN_GET_COINS_INFO),300),
-			OnVideoConfirm); 
+			OnVideoConfirm, null); 
 
 	}
 	
@@ -331,12 +331,12 @@ Debug.Log("!! MainController ShowOnline ====");
 			this,
 			"Remove Ads",
 			" 4.99 $ to Remove Ads AND get 500000 coins",
-			OnRemoveAdsClicked);
+			OnRemoveAdsClicked, null);
 	}
 
 	void OnRemoveAdsClicked(GameObject go){
 		Adjust.OnEvent("cg4g8l");
-		BuyInfoModel.Buy(ShopInfoData.datas[2].BuyInfo, this, RemoveAdsSuccess);
+		BuyInfoModel.Buy(ShopInfoData.datas[2].BuyInfo, this, RemoveAdsSuccess, null);
 	}		
 		
 	

@@ -303,6 +303,44 @@ public static class Constant
 
     public static bool needShowCommendCar = false;
 
+    // 关卡与考试的编号范围
+    public const int LevelGIDEnd = 53;
+    public const int ExamsGIDStart = 54;
+    public const int ExamsGIDEnd = 62;
+    public const int ExamsChapterIndex = 9;
+
+    // 看广告奖励金币
+    public const int getAdsReward = 300;
+
+    public enum Switch
+    {
+        Off = 0,
+        On = 1
+    }
+
+    public enum SHACAR_ENUM
+    {
+        ST_LEVEL_20051 = 63,
+        ST_LEVEL_COMMOM = 20001
+    }
+
+    public static class Error
+    {
+        public const int None = 0;
+    }
+
+    public static class IDType
+    {
+        public const int Car = LimitInfoData.LIMIT_MAX_CAR;
+    }
+
+    public static class RaceType
+    {
+        public const int NORMAL = global::RaceType.RACE_RANK;
+        public const int TIMELIMIT = global::RaceType.RACE_TIME;
+        public const int HEATH = global::RaceType.RACE_OUT;
+    }
+
 	// 比例
     public static float ratioWidth = 1.0f;
     public static float ratioHeight = 1.0f;

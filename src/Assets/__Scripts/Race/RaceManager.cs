@@ -1,6 +1,4 @@
 using UnityEngine;
-using DataTable;
-using DataBase;
 using System;
 
 
@@ -38,6 +36,7 @@ public class RaceManager : MonoBehaviour
     
     [HideInInspector] 
     public StrategyManager strategyMgr; // 策略管理
+    [NonSerialized]
     public RaceResource res;
     [HideInInspector]
     public WMRaceWay raceway;

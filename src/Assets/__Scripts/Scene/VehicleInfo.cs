@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using DataBase;
 
 /// <summary>
 /// 记录车辆的信息
@@ -18,7 +17,7 @@ public class VehicleInfo
 	public CarInfo carInfo;
 	public AIInfo aiInfo;
 
-	public VehicleInfo(bool isHero, string namePlayer, string imgHead, CarInfo info, float? intelligent)
+	public VehicleInfo(bool isHero, string namePlayer, string imgHead, CarInfo info, float? intelligent = null)
 	{
 		this.carInfo = info;
 		this.isHero = isHero;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WMB1;
 
 public class WMCar_Ghost : WMCar
 {
@@ -94,7 +93,7 @@ public class WMCar_Ghost : WMCar
 	{
 		SetupSkidmarks();
 		SetupNitro();
-		SetupRacerCard(blue: false);
+		SetupRacerCard(autoDrive: false);
 		SetupEatNitro();
 	}
 
@@ -338,7 +337,7 @@ public class WMCar_Ghost : WMCar
 				}
 				if (raceMgr.Status == RaceStatus.Racing || raceMgr.Status == RaceStatus.StopAfterGamePB)
 				{
-					PlatformUtil.Instance.Sys_Vibrate(100L);
+					PlatformUtil.Instance.Sys_Vibrate(100);
 					if ((double)(Time.realtimeSinceStartup - lastCrashRoadSideTime) > 3.0)
 					{
 						register.laps[currentLap].crashRoadSideCount++;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WMB1;
 
 public class WMCar_Hero : WMCar
 {
@@ -196,7 +195,7 @@ public class WMCar_Hero : WMCar
 					{
 						crashRoadSideCountOnDrift++;
 					}
-					PlatformUtil.Instance.Sys_Vibrate(100L);
+					PlatformUtil.Instance.Sys_Vibrate(100);
 					if ((double)(Time.realtimeSinceStartup - lastCrashRoadSideTime) > 3.0)
 					{
 						register.laps[currentLap].crashRoadSideCount++;

@@ -103,7 +103,7 @@ public class ItemNewStoreGoodsWidget : AbstractWidget
 		else
 		{
 			labelItem.text = mShopInfo.GoodAmountOrId.ToString();
-			float price = productInfo.PriceAmount;
+			float price = (float)productInfo.PriceAmount;
 			if(mShopInfo.Discount == null)
 			{
 				widgetBenefit.SetActive(false);

@@ -1,10 +1,4 @@
 using UnityEngine;
-using Evlavo.Fw.Tool;
-using Evlavo.Fw.Widgets;
-using Evlavo.Fw.Controllers;
-using Evlavo.Fw;
-using Evlavo.Fw.Model;
-using Evlavo.Fw.Widgets.Animations;
 
 /// <summary>
 /// 车信息，

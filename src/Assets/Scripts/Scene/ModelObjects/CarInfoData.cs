@@ -1,4 +1,3 @@
-using Evlavo.Fw.Tool;
 
 /// <summary>
 /// 车辆信息列表，

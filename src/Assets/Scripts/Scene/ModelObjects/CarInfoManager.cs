@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Evlavo.Fw.Controllers;
-using Evlavo.Fw.Model;
-using Evlavo.Fw.Widgets;
-using Evlavo.Fw;
 
 /// <summary>
 /// 总共16辆车辆，

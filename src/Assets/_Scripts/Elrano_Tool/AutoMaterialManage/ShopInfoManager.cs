@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.elrano.share.pain;
 
 public class ShopInfoManager
 {
@@ -62,7 +61,7 @@ public class ShopInfoManager
         String type = ShopType.SHOP_COIN.ToString();
 
         List<ShopInfo> shopInfos = new List<ShopInfo>();
-        for (; index < 77; index++)
+        for (; index < ShopInfoData.datas.Length; index++)
         {
             if (type != ShopInfoData.datas[index].ShopType)
             {
@@ -71,7 +70,7 @@ public class ShopInfoManager
                 shopInfos = new List<ShopInfo>();
             }
             shopInfos.Add(ShopInfoData.datas[index]);
-            if (index == 76)
+            if (index == ShopInfoData.datas.Length - 1)
             {
                 mShopInfoDictionary.Add(type, shopInfos);
             }

@@ -17,9 +17,10 @@ public class OnlineController : MonoBehaviour {
         }
     }
 
-    private static String SERVER_PRE = "http://server.example:9814/d2/";
-    private static String POST_URL_RECODE = "http://server.example:8666/D2-replay_fo/replay?matchId={0}&userId={1}&fileName={2}";
-    private static String GET_URL_RECODE = "http://server.example:8664/replay_fo/{0}/{1}";
+    private static String SERVER_HOST = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "server.example";
+    private static String SERVER_PRE = "http://" + SERVER_HOST + ":9814/d2/";
+    private static String POST_URL_RECODE = "http://" + SERVER_HOST + ":8666/D2-replay_fo/replay?matchId={0}&userId={1}&fileName={2}";
+    private static String GET_URL_RECODE = "http://" + SERVER_HOST + ":8664/replay_fo/{0}/{1}";
 
 
     private static OnlineController instance;
@@ -554,7 +555,7 @@ public class OnlineController : MonoBehaviour {
         return str ;
     }
 
-    public void ShowErrorMessage(int error, GameObject parent, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    public void ShowErrorMessage(int error, GameObject parent, UIEventListener.VoidDelegate confirm = null, UIEventListener.VoidDelegate cancel = null)
     {
         String msg = "Retry?";
         string title = "Error";

@@ -131,7 +131,8 @@ public class PlatformAndroid : PlatformInterface
 
     public void Pay_Order(string arg1, string arg2 = "", string arg3 = "", string arg4 = "")
 	{
-		
+		PayManager = PayManager ?? new AndroidJavaClass("com.payment.PayManager");
+		PayManager.CallStatic("order", arg1, arg2, arg3, arg4);
 	}
 	public bool Pay_getSettingMoreGames()
 	{

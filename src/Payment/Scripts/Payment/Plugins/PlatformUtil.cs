@@ -1,8 +1,10 @@
-using Pay;
 using System;
 using UnityEngine;
 public class PlatformUtil
 {
+    public const int PLUGIN_ID_OPPO = (int)Payment.PayWayEnum.OP;
+    public const int PLUGIN_ID_VIVO = (int)Payment.PayWayEnum.VV;
+
     private static PlatformInterface platformImp;
 
     public static PlatformInterface Instance

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using Constant;
+using static Constant;
 
 public class NewResultController : AbstractController
 {	

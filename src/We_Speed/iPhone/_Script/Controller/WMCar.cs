@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Wheelmen_Common.Controller.propManager;
 
 public class WMCar : WMH1
 {

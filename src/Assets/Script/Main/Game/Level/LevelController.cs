@@ -190,8 +190,8 @@ public class LevelController : AbstractController
 
 	protected void ShowCarSelectInvoke()
 	{
-		CarController.entry = (int)CarController.EntryEnum.normal;
-		CarView.entry = (int)CarView.EntryEnum.unknow;
+		CarController.entry = (int)CarController.EntryEnum.level;
+		CarView.entry = (int)CarView.EntryEnum.normal;
 		SceneConstant.ReplaceScene(this, 0, 1);
 	}
 

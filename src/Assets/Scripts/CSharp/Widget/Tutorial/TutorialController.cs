@@ -75,6 +75,8 @@ public class TutorialController : MonoBehaviour
 
     void Start()
     {
+        UIEventListener.Get(objMsgBox).onClick = delegate { OnGet(); };
+        UIEventListener.Get(screenMask.gameObject).onClick = OnScreenClicked;
         if (currentView.SuspendBeforePreview())
         {
             currentView.Show(this, true) ;

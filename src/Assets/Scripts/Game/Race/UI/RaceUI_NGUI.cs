@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using UnityEngine;
+using Wheelmen_Common.Controller.propManager;
 
 public class RaceUI_NGUI : RaceUIBase
 {
@@ -151,6 +152,11 @@ public class RaceUI_NGUI : RaceUIBase
 			btnBrakeLeft,
 			btnBrakeRight
 		};
+		btnPause.SetDelegate(delegate { PauseRace(); });
+		btnCamera.SetDelegate(delegate { SwitchCameraView(); });
+		btnSwitchInput.SetDelegate(delegate { SwitchInputImp(); });
+		btnExit.SetDelegate(delegate { ExitRace(); });
+		UIEventListener.Get(buttonNitro.gameObject).onClick = delegate { NitroFire(); };
 		ResetRaceGui(RaceManager.IsNormal, RaceManager.AfterGame, SceneConstant.isAwardRank);
 		touchTipLabel.text = i18n.GetString(146);
 		replayLabel.text = i18n.GetString(245);
@@ -753,6 +759,8 @@ public class RaceUI_NGUI : RaceUIBase
 			else if (itemNitro.NeedBuy())
 			{
 				buttonNitro.enabled = false;
+				raceManager.Suspend();
+				n2oController = NewN2OPauseController.Create(BuyNitroContinue);
 			}
 		}
 	}

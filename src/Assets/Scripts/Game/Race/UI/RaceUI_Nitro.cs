@@ -1,4 +1,5 @@
 using UnityEngine;
+using Wheelmen_Common.Controller.propManager;
 
 public class RaceUI_Nitro : AbstractWidget
 {

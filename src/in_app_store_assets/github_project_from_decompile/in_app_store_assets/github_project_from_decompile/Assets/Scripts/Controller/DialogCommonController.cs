@@ -1,6 +1,5 @@
 using Pain;
 using UnityEngine;
-using MiveMex.lib;
 
 public class DialogCommonController : AbstractController
 {

@@ -1,6 +1,5 @@
 using Pain;
 using UnityEngine;
-using MiveMex.lib;
 
 public class GiftDialogView : AbstractView
 {
@@ -49,7 +48,7 @@ public class GiftDialogView : AbstractView
         {
             this.labelTitle.text = i18n.GetString(this.mGiftInfo.GoodNameId);
             this.labelDescription.text = i18n.GetString(this.mGiftInfo.DescId);
-            if (i18n.CurrentLanguage != i18n.Language.Chinese)
+            if (i18n.CurrentLanguage != (int)i18n.LanguageEnum.Chinese)
             {
                 this.labelDescription.gameObject.SetActive(false);
             }
@@ -81,7 +80,7 @@ public class GiftDialogView : AbstractView
         {
             this.labelTitle.text = product.Title;
             this.labelDescription.text = product.Description;
-            if (i18n.CurrentLanguage != i18n.Language.Chinese)
+            if (i18n.CurrentLanguage != (int)i18n.LanguageEnum.Chinese)
             {
                 this.labelDescription.gameObject.SetActive(false);
             }

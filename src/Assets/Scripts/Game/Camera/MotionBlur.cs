@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Pain
+{
+	public class MotionBlur : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,27 @@
+public static class StringConstant
+{
+    // 文字id (StringData)
+    public enum XML_STRINGID
+    {
+        ST_ID_BUYCARNEED = 670,
+        ST_ID_ADVERTISE_TITLE = 671,
+        ST_ID_ADVERTISE_CONTINUE = 672,
+        ST_ID_DLG_TITLE_EXIT = 673,
+        ST_ID_DLG_EXITGAME = 674,
+        ST_ID_SETTING_CHEVROLET = 675,
+        ST_ID_SETTING_TESLA = 676,
+        ST_ID_SETTING_PORSCHE = 677,
+        ST_ID_SETTING_AUDI = 678,
+        ST_ID_SETTING_MASERATI = 679,
+        ST_ID_SETTING_ASTON = 680,
+        ST_ID_SETTING_LAMBORGHINI = 681,
+        ST_ID_SETTING_MERCEDES_BENZ = 682,
+        ST_ID_SETTING_MCLAREN = 683,
+        ST_ID_SETTING_FERRARI = 684,
+        ST_ID_SETTING_PAGANI = 685,
+        ST_ID_SETTING_KOENIGSEGG = 686,
+        ST_ID_SETTING_BUGATTI = 687,
+        ST_ID_SETTING_LYKAN = 688,
+        ST_ID_SETTING_SHELBY = 689
+    }
+}

@@ -1,0 +1,8 @@
+public interface PE_IUserInput
+{
+	float GetSteer();
+
+	int GetSteerPressed();
+
+	bool GetBrake();
+}

@@ -1,0 +1,6 @@
+public class WMEngineData
+{
+	public float topSpeed;
+
+	public float accel100;
+}

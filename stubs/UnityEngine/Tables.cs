@@ -1,0 +1,191 @@
+// Part of the stand-in for the Unity engine: the scene table and the prefab table (plain text, one object a line).
+// Line format: <key> [<tag>] [@x,y,z]: <Component> <Component> ... [<field>=<value> ...]
+// (a value gives an array or List field that many elements; for other fields it is the serialized value: a number, true/false, a name, x,y or x,y,z)
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Tables
+    {
+        internal class Line
+        {
+            public string key, name, tag, where;
+            public Vector3? position;
+            public List<string> components = new List<string>();
+            public List<(string field, string value)> values = new List<(string, string)>();
+            public List<Line> children = new List<Line>();
+        }
+
+        static List<Line> sceneTops, prefabTops;
+        static Dictionary<string, Line> prefabKeys;
+
+        internal static void Reset() { sceneTops = prefabTops = null; prefabKeys = null; types.Clear(); }
+
+        // ---------- parsing ----------
+
+        internal static Line ParseLine(string text, string where)
+        {
+            int colon = text.IndexOf(':');
+            if (colon < 0) { Debug.LogError("[Engine] " + where + ": no ':' in table line: " + text); return null; }
+            var l = new Line { where = where };
+            string[] head = text.Substring(0, colon).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            if (head.Length == 0) { Debug.LogError("[Engine] " + where + ": no key in table line: " + text); return null; }
+            l.key = head[0].Trim('/');
+            l.name = l.key.Substring(l.key.LastIndexOf('/') + 1);
+            foreach (string h in head.Skip(1))
+            {
+                if (h.StartsWith("[") && h.EndsWith("]")) l.tag = h.Substring(1, h.Length - 2);
+                else if (h.StartsWith("@") && h.Substring(1).Split(',') is string[] p && p.Length == 3
+                         && p.All(s => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out _)))
+                {
+                    float[] v = p.Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+                    l.position = new Vector3(v[0], v[1], v[2]);
+                }
+                else Debug.LogError("[Engine] " + where + ": cannot read '" + h + "' in table line: " + text);
+            }
+            foreach (string t in text.Substring(colon + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = t.IndexOf('=');
+                if (eq < 0) l.components.Add(t);
+                else l.values.Add((t.Substring(0, eq), t.Substring(eq + 1)));
+            }
+            return l;
+        }
+
+        // Reads a table file; a line whose key begins with an earlier key and '/' is that earlier object's child.
+        internal static List<Line> Parse(string path)
+        {
+            var tops = new List<Line>();
+            if (path == null || !File.Exists(path)) { Console.WriteLine("[Engine] no table file at " + path); return tops; }
+            var byKey = new Dictionary<string, Line>();
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string s = lines[i].Trim();
+                if (s.Length == 0 || s.StartsWith("#")) continue;
+                Line l = ParseLine(s, Path.GetFileName(path) + ":" + (i + 1));
+                if (l == null) continue;
+                Line parent = null;
+                for (int cut = l.key.LastIndexOf('/'); cut > 0 && parent == null; cut = l.key.LastIndexOf('/', cut - 1))
+                    byKey.TryGetValue(l.key.Substring(0, cut), out parent);
+                if (parent != null) parent.children.Add(l); else tops.Add(l);
+                byKey[l.key] = l;
+            }
+            return tops;
+        }
+
+        static List<Line> SceneTops => sceneTops ??= Parse(Player.SceneTablePath);
+        static List<Line> PrefabTops => prefabTops ??= Parse(Player.PrefabTablePath);
+        static Dictionary<string, Line> PrefabKeys => prefabKeys ??= PrefabTops.GroupBy(l => l.key).ToDictionary(g => g.Key, g => g.First());
+
+        // The root lines of a scene: "<Scene>/<Root>" lines, or children of a bare "<Scene>:" line. Null if the scene is unknown.
+        internal static List<Line> SceneRoots(string scene)
+        {
+            List<Line> roots = null;
+            foreach (Line l in SceneTops)
+            {
+                if (l.key == scene) (roots ??= new List<Line>()).AddRange(l.children);
+                else if (l.key.StartsWith(scene + "/")) (roots ??= new List<Line>()).Add(l);
+            }
+            return roots;
+        }
+
+        internal static Line PrefabLine(string key) => key != null && PrefabKeys.TryGetValue(key.Trim('/'), out Line l) ? l : null;
+
+        // ---------- types ----------
+
+        static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+
+        static IEnumerable<Assembly> Assemblies()
+        {
+            var list = new List<Assembly>();
+            foreach (string n in new[] { "Assembly-CSharp", "NGUI" })
+            {
+                try { list.Add(Assembly.Load(n)); } catch { }
+            }
+            list.Add(typeof(Object).Assembly);
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) if (!list.Contains(a)) list.Add(a);
+            return list;
+        }
+
+        // A type by simple or full name: the game's assembly first, then NGUI, then the engine.
+        internal static Type FindType(string name)
+        {
+            if (types.TryGetValue(name, out Type found)) return found;
+            foreach (Assembly a in Assemblies())
+            {
+                Type[] all;
+                try { all = a.GetTypes(); } catch (ReflectionTypeLoadException e) { all = e.Types.Where(t => t != null).ToArray(); }
+                found = all.FirstOrDefault(t => t.FullName == name || t.FullName?.Replace('+', '.') == name)
+                     ?? all.FirstOrDefault(t => t.Name == name && typeof(Object).IsAssignableFrom(t));
+                if (found != null) break;
+            }
+            types[name] = found;
+            return found;
+        }
+
+        // ---------- building ----------
+
+        // Builds the line's object and its children (and fills the components' fields); does not wake anything.
+        internal static GameObject Build(Line l, Transform parent, GameObject into = null)
+        {
+            GameObject go = into ?? new GameObject(l.name);
+            if (parent != null) go.tr.SetParentRaw(parent);
+            if (l.tag != null) go.tag = l.tag;
+            if (l.position.HasValue) go.tr.localPosition = l.position.Value;
+            var added = new List<Component>();
+            foreach (string cn in l.components)
+            {
+                Type t = FindType(cn);
+                if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogError("[Engine] " + l.where + ": no component type '" + cn + "'"); continue; }
+                Component c = t == typeof(Transform) ? go.tr : go.GetComponent(t) ?? go.AddRaw(t);
+                if (c != null) added.Add(c);
+            }
+            foreach (Line child in l.children) Build(child, go.tr);
+            foreach (var (field, value) in l.values)
+            {
+                Component owner = added.FirstOrDefault(c => Fields.Serialized(c.GetType()).Any(f => f.Name == field));
+                if (owner == null) { Debug.LogError("[Engine] " + l.where + ": no component here has a field '" + field + "'"); continue; }
+                FieldInfo f = Fields.Serialized(owner.GetType()).First(fi => fi.Name == field);
+                object v = Value(f.FieldType, value);
+                if (f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) Fields.MakeArray(owner, f, (int)v);
+                else if (v != null) f.SetValue(owner, v);
+                else Debug.LogError("[Engine] " + l.where + ": cannot read '" + value + "' for field '" + field + "'");
+            }
+            foreach (Component c in added) Fields.Fill(c, 0, new List<Type> { c.GetType() });
+            return go;
+        }
+
+        static object Value(Type t, string text)
+        {
+            float[] n = text.Split(',').Select(x => float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+            if (t.IsArray || t.IsGenericType || t == typeof(int)) return int.TryParse(text, out int i) ? i : null;
+            if (t == typeof(float)) return n.Length == 1 && !float.IsNaN(n[0]) ? n[0] : null;
+            if (t == typeof(bool)) return bool.TryParse(text, out bool b) ? b : null;
+            if (t == typeof(string)) return text;
+            if (t.IsEnum) return Enum.TryParse(t, text, out object e) ? e : null;
+            if (n.Any(float.IsNaN)) return null;
+            if (t == typeof(Vector2) && n.Length == 2) return new Vector2(n[0], n[1]);
+            if (t == typeof(Vector3) && n.Length == 3) return new Vector3(n[0], n[1], n[2]);
+            return null;
+        }
+
+        // Builds a whole-line object in the scene and wakes it (for the host and tests).
+        internal static GameObject BuildLive(string text)
+        {
+            Line l = ParseLine(text, "Player.Build");
+            if (l == null) return null;
+            GameObject go;
+            Engine.dormant++;
+            try { go = Build(l, null); }
+            finally { Engine.dormant--; }
+            Engine.Refresh(go);
+            return go;
+        }
+    }
+}
