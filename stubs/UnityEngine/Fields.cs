@@ -95,12 +95,12 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void Fill(Component c, int depth, List<Type> chain)
+        internal static void Fill(Component c, int depth, List<Type> chain, ICollection<string> leaveNull = null)
         {
             foreach (FieldInfo f in Serialized(c.GetType()))
             {
                 object value = f.GetValue(c);
-                if (value != null) continue;
+                if (value != null || leaveNull != null && leaveNull.Contains(f.Name)) continue;
                 object v = FieldValue(c, f.FieldType, f.Name, depth, chain);
                 if (v != null) f.SetValue(c, v);
             }

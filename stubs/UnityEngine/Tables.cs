@@ -1,6 +1,7 @@
 // Part of the stand-in for the Unity engine: the scene table and the prefab table (plain text, one object a line).
 // Line format: <key> [<tag>] [@x,y,z]: <Component> <Component> ... [<field>=<value> ...]
-// (a value gives an array or List field that many elements; for other fields it is the serialized value: a number, true/false, a name, x,y or x,y,z)
+// (a value gives an array or List field that many elements; for other fields it is the serialized value: a number, true/false,
+// a name, x,y or x,y,z; "none" leaves an object field empty, as a prefab leaves a reference to an object of the scene)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -147,8 +148,10 @@ namespace UnityEngine
                 if (c != null) added.Add(c);
             }
             foreach (Line child in l.children) Build(child, go.tr);
+            var leaveNull = new List<string>();
             foreach (var (field, value) in l.values)
             {
+                if (value == "none") { leaveNull.Add(field); continue; }
                 Component owner = added.FirstOrDefault(c => Fields.Serialized(c.GetType()).Any(f => f.Name == field));
                 if (owner == null) { Debug.LogError("[Engine] " + l.where + ": no component here has a field '" + field + "'"); continue; }
                 FieldInfo f = Fields.Serialized(owner.GetType()).First(fi => fi.Name == field);
@@ -157,7 +160,7 @@ namespace UnityEngine
                 else if (v != null) f.SetValue(owner, v);
                 else Debug.LogError("[Engine] " + l.where + ": cannot read '" + value + "' for field '" + field + "'");
             }
-            foreach (Component c in added) Fields.Fill(c, 0, new List<Type> { c.GetType() });
+            foreach (Component c in added) Fields.Fill(c, 0, new List<Type> { c.GetType() }, leaveNull);
             return go;
         }
 

@@ -25,15 +25,19 @@ public class GarageTests
     static string[] Then(string[] start, params string[] more) => start.Concat(more).ToArray();
 
     [Fact]
-    public void Choosing_an_unlocked_level_opens_the_garage_with_that_level()
+    public void Choosing_an_unlocked_level_opens_the_garage_with_that_level_and_back_leads_to_the_main_menu()
     {
         string output = HostRun.Run(Data(50000, ("UnlockChapterLevel8", 5)),
-            Then(ToChapter9, "screen", "click NewItemLevel(Clone)", "frames 30", "screen", "prefs"));
+            Then(ToChapter9, "screen", "click NewItemLevel(Clone)", "frames 30", "screen", "prefs",
+                "click titleBar/btnBack", "frames 10", "click titleBar/btnBack", "frames 10", "screen"));
         Assert.Contains("[Engine] LoadLevel CommonScene", output);
         Assert.Contains("label ViewLevel(Clone)/itemGrid/ItemChapter(Clone)/labelTitle: 9 - ", output);
         Assert.Contains("pref index_level_page (int) = 8", output);
         Assert.Contains("label ViewCar(Clone)/titleBar/labelTop: #79 9 6 Harbor", output);
         Assert.Contains("pref index_level_item (int) = 5", output);
+        Assert.Contains("click ViewLevel(Clone)/titleBar/btnBack", output);
+        Assert.Contains("[Engine] LoadLevel MainScene", output);
+        Assert.Contains("scene MainScene", output);
     }
 
     [Fact]
@@ -170,6 +174,26 @@ public class GarageTests
         for (int i = 0; i < 10; i++) chapter.UnlockNextLevel();
         Assert.Equal(6, chapter.CurrentUnlockLevel);
         Assert.False(LevelInfoManager.IsLevelLocked(chapter.Id, first + 5));
+    }
+
+    [Fact]
+    public void Level_cards_show_their_lock_and_the_stars_won()
+    {
+        Boot();
+        GameObject page = Player.Build("Page: UIPanel");
+        ChapterInfo chapter = ChapterInfoData.datas[ChapterInfoData.CPT_8];
+        chapter.UnlockChapterImmidietly(null);
+        chapter.LevelInfos[0].UnlockStars = 2;
+
+        NewItemLevelWidget open = NewItemLevelWidget.Create(page, 0, null, null, chapter.LevelInfos[0], null);
+        Assert.False(open.imgLock.gameObject.activeSelf);
+        Assert.Equal(new[] { "IconStarEnable", "IconStarEnable" }, open.stars.Take(2).Select(star => star.spriteName));
+        Assert.NotEqual("IconStarEnable", open.stars[2].spriteName);
+        Assert.NotNull(open.DelClick);
+
+        NewItemLevelWidget locked = NewItemLevelWidget.Create(page, 1, null, null, chapter.LevelInfos[1], null);
+        Assert.True(locked.imgLock.gameObject.activeSelf);
+        Assert.Null(locked.DelClick);
     }
 
     [Fact]

@@ -9,9 +9,9 @@ public class ItemIndexWidget : AbstractWidget {
 
 	public UIAtlas atlas;
 	
-	public string imgDot = "IconDot";
+	public string imgDot;
 	
-	public string imgDotSelected = "IconDotSelected";
+	public string imgDotSelected;
 
 	// Use this for initialization
 

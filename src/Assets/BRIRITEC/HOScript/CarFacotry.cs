@@ -30,7 +30,7 @@ public class CarFacotry {
 	/// 比赛用的车: 在车的层上, 刷好车漆; 车的脚本由调用者加上
 	/// </summary>
 	public static GameObject CreateRaceCar(string name, Vector3 position, Quaternion rotation, PaintInfo paint, bool isAI) {
-		GameObject car = CreateViewCar(name, position, rotation);
+		GameObject car = (GameObject)GameObject.Instantiate(Load(name), position, rotation);
 		car.name = isAI ? name + "_AI" : name;
 		car.layer = RaceConst.LAYER_CAR;
 		MaterialFactory.SetupForView(car, paint);

@@ -5,6 +5,7 @@ public class AwardRankController : AbstractController
 {
 	public AwardRankView rankView;
 
+	[System.NonSerialized]
 	public ViewAwardRankOnline awardRankView;
 
 	private string sceneNameCurrent;

@@ -52,6 +52,7 @@ public class LevelView : AbstractView
     public UIEventListener.VoidDelegate delQuit;
     public UIEventListener.VoidDelegate delSetting;
 
+    // 场景里的对象, 由 LevelController 设置 (预制体里不连)
     [System.NonSerialized]
     public CommonController commonController;
     public LevelController levelController;

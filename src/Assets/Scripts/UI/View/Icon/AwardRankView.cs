@@ -39,6 +39,7 @@ public class AwardRankView : AbstractView {
     private float elapsed2ViewScroll;
 
     public UITexture imgBackground;
+    [System.NonSerialized]
     public CommonController commonController;
 
     private bool isMoveable = true;
