@@ -25,6 +25,11 @@ namespace UnityEngine
 
         internal static void Reset()
         {
+            // the previous run ends as a player's does: its objects get OnDisable and OnDestroy
+            foreach (GameObject g in objects.Where(o => o.tr.parentT is null).ToList())
+            {
+                try { DestroyNow(g); } catch (Exception e) { Console.WriteLine("[Exception] " + e); }
+            }
             foreach (GameObject g in objects.Concat(templates))
             {
                 g.destroyed = true;

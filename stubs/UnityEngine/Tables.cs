@@ -3,6 +3,7 @@
 // (a value gives an array or List field that many elements; for other fields it is the serialized value: a number, true/false,
 // a name, x,y or x,y,z; "none" leaves an object field empty, as a prefab leaves a reference to an object of the scene)
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -148,20 +149,42 @@ namespace UnityEngine
                 if (c != null) added.Add(c);
             }
             foreach (Line child in l.children) Build(child, go.tr);
-            var leaveNull = new List<string>();
+            var leaveNull = l.values.Where(v => v.value == "none").Select(v => v.field).ToList();
+            foreach (Component c in added) Fields.Fill(c, 0, new List<Type> { c.GetType() }, leaveNull);
             foreach (var (field, value) in l.values)
             {
-                if (value == "none") { leaveNull.Add(field); continue; }
-                Component owner = added.FirstOrDefault(c => Fields.Serialized(c.GetType()).Any(f => f.Name == field));
-                if (owner == null) { Debug.LogError("[Engine] " + l.where + ": no component here has a field '" + field + "'"); continue; }
-                FieldInfo f = Fields.Serialized(owner.GetType()).First(fi => fi.Name == field);
-                object v = Value(f.FieldType, value);
-                if (f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) Fields.MakeArray(owner, f, (int)v);
-                else if (v != null) f.SetValue(owner, v);
-                else Debug.LogError("[Engine] " + l.where + ": cannot read '" + value + "' for field '" + field + "'");
+                if (value == "none") continue;
+                if (field == "active") { go.activeSelfValue = value != "false"; continue; }
+                if (field == "layer") { go.layer = int.Parse(value); continue; }
+                // <field>[.<index or field>...], or <Component>.<member>
+                string[] path = field.Split('.');
+                Component owner = path.Length > 1 ? added.FirstOrDefault(c => c.GetType().Name == path[0]) : null;
+                int at = owner is null ? 0 : 1;
+                if (owner is null) owner = added.FirstOrDefault(c => Fields.Serialized(c.GetType()).Any(f => f.Name == path[0]));
+                if (owner is null || !Assign(owner, path, at, value)) Debug.LogError("[Engine] " + l.where + ": cannot set '" + field + "' to '" + value + "'");
             }
-            foreach (Component c in added) Fields.Fill(c, 0, new List<Type> { c.GetType() }, leaveNull);
             return go;
+        }
+
+        // Sets the member path[at..] of target (a component or a serialized object) from the text; an int on an array or List field is its length.
+        static bool Assign(object target, string[] path, int at, string text)
+        {
+            for (; at < path.Length - 1; at++)
+            {
+                if (target is IList list) target = int.TryParse(path[at], out int i) && i < list.Count ? list[i] : null;
+                else target = target.GetType().GetField(path[at], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(target);
+                if (target == null || target.GetType().IsValueType) return false;
+            }
+            string name = path[at];
+            FieldInfo f = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo p = f == null ? target.GetType().GetProperty(name) : null;
+            Type t = f?.FieldType ?? (p != null && p.CanWrite ? p.PropertyType : null);
+            object v = t == null ? null : Value(t, text);
+            if (v == null) return false;
+            if ((t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) && target is Component c) Fields.MakeArray(c, f, (int)v);
+            else if (f != null) f.SetValue(target, v);
+            else p.SetValue(target, v);
+            return true;
         }
 
         static object Value(Type t, string text)

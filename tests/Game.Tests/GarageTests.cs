@@ -127,7 +127,7 @@ public class GarageTests
     }
 
     [Fact]
-    public void Upgrades_cost_the_next_levels_speed_and_acceleration_prices_and_stop_at_the_top()
+    public void Upgrades_cost_the_next_levels_speed_and_acceleration_prices_and_stop_at_the_top() => Isolated.Run(() =>
     {
         AbstractController garage = Boot();
         CarInfo car = CarInfoData.datas[CarInfoData.CAR_PSCH911];
@@ -149,10 +149,10 @@ public class GarageTests
         Assert.Equal(car.UpgradeInfos.Length - 1, car.CurrentMaxSpeedLevel);
         Assert.Equal(1000000 - spent, GameSettings.CountCoin);
         Assert.Equal(5, PlayerPrefs.GetInt("Car_Current_MaxSpeed_Level" + car.Id));
-    }
+    });
 
     [Fact]
-    public void A_chapter_opens_once_for_its_price_and_its_levels_open_one_by_one()
+    public void A_chapter_opens_once_for_its_price_and_its_levels_open_one_by_one() => Isolated.Run(() =>
     {
         AbstractController garage = Boot();
         ChapterInfo chapter = ChapterInfoData.datas[ChapterInfoData.CPT_6];
@@ -174,10 +174,10 @@ public class GarageTests
         for (int i = 0; i < 10; i++) chapter.UnlockNextLevel();
         Assert.Equal(6, chapter.CurrentUnlockLevel);
         Assert.False(LevelInfoManager.IsLevelLocked(chapter.Id, first + 5));
-    }
+    });
 
     [Fact]
-    public void Level_cards_show_their_lock_and_the_stars_won()
+    public void Level_cards_show_their_lock_and_the_stars_won() => Isolated.Run(() =>
     {
         Boot();
         GameObject page = Player.Build("Page: UIPanel");
@@ -194,10 +194,10 @@ public class GarageTests
         NewItemLevelWidget locked = NewItemLevelWidget.Create(page, 1, null, null, chapter.LevelInfos[1], null);
         Assert.True(locked.imgLock.gameObject.activeSelf);
         Assert.Null(locked.DelClick);
-    }
+    });
 
     [Fact]
-    public void The_first_paint_is_free_and_another_unlocks_for_its_price()
+    public void The_first_paint_is_free_and_another_unlocks_for_its_price() => Isolated.Run(() =>
     {
         AbstractController garage = Boot();
         PaintInfo[] paints = CarInfoData.datas[CarInfoData.CAR_AUDIR8].PaintArray;
@@ -211,5 +211,5 @@ public class GarageTests
         Assert.Equal(1, PlayerPrefs.GetInt("PaintUnlocked" + paints[3].Id));
         Assert.Equal(100000 - price, GameSettings.CountCoin);
         Assert.True(paints[4].IsLocked);
-    }
+    });
 }

@@ -126,15 +126,15 @@ public class MenuTests
     }
 
     [Fact]
-    public void About_shows_the_version()
+    public void About_shows_the_version() => Isolated.Run(() =>
     {
         Boot();
         AbstractController about = NewAboutController.Create(null);
         Assert.Equal("#249" + PlatformUtil.Instance.Sys_GetVersionName(), about.GetComponent<NewAboutView>().labelVer.text);
-    }
+    });
 
     [Fact]
-    public void Name_change_refuses_an_empty_or_invalid_name()
+    public void Name_change_refuses_an_empty_or_invalid_name() => Isolated.Run(() =>
     {
         Boot();
         GameSettings.HeroName = "Racer";
@@ -149,10 +149,10 @@ public class MenuTests
         drawer.input.value = "Speedy";
         drawer.OnSubmit();
         Assert.Equal("Speedy", PlayerPrefs.GetString("hero_name"));
-    }
+    });
 
     [Fact]
-    public void Levels_unlock_one_after_another_and_keep_the_best_record_and_stars()
+    public void Levels_unlock_one_after_another_and_keep_the_best_record_and_stars() => Isolated.Run(() =>
     {
         Boot();
         Assert.False(LevelInfoManager.IsLevelLocked(0, 0));
@@ -176,10 +176,10 @@ public class MenuTests
         level.UnlockStars = 1;
         Assert.Equal(2, level.UnlockStars);
         Assert.Equal(stars + 2, LevelInfoManager.StarCount);
-    }
+    });
 
     [Fact]
-    public void An_exam_ticket_is_used_once()
+    public void An_exam_ticket_is_used_once() => Isolated.Run(() =>
     {
         Boot();
         int exam = Constant.ExamsGIDStart + 2;
@@ -189,5 +189,5 @@ public class MenuTests
         LevelInfoManager.UseExam(exam);
         Assert.False(LevelInfoManager.IsExamBuyed(exam));
         Assert.Equal(LevelInfoManager.GetExamChapter().LevelInfos[2], LevelInfoManager.GetLevelInfoByLevelId(exam));
-    }
+    });
 }

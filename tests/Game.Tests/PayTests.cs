@@ -25,7 +25,7 @@ public class PayTests
 
     // Job 16 paid: only a test's own call makes the stand-in answer paid; the pack's coins come once and pay for the item.
     [Fact]
-    public void Coin_pack_answered_paid_grants_its_coins_once()
+    public void Coin_pack_answered_paid_grants_its_coins_once() => Isolated.Run(() =>
     {
         Boot();
         int bought = 0;
@@ -38,11 +38,11 @@ public class PayTests
         Assert.Equal(100 + 60000 - 8000, GameSettings.CountCoin);
         Assert.Single(UnityEngine.Android.PayManager.Orders);
         Assert.Empty(Player.Errors);
-    }
+    });
 
     // Job 17: the first gift bought unpaid grants nothing and shows the failure dialog; answered paid, its coins and N2O come once.
     [Fact]
-    public void Gift_grants_its_items_only_when_answered_paid_and_once()
+    public void Gift_grants_its_items_only_when_answered_paid_and_once() => Isolated.Run(() =>
     {
         Boot();
         GiftDialogController gift = ComponentConstant.CreateGiftDialog(73, null, null, null);
@@ -61,11 +61,11 @@ public class PayTests
         Assert.Equal(5 + 70, GameSettings.CountN2O);
         Assert.True(ShopInfoData.datas[73].IsGot);
         Assert.Empty(Player.Errors);
-    }
+    });
 
     // Each plugin reads its channel's cancel code as the game's cancel; any other code stays a failure.
     [Fact]
-    public void Plugins_tell_a_cancel_from_a_failure()
+    public void Plugins_tell_a_cancel_from_a_failure() => Isolated.Run(() =>
     {
         var cancels = new (AbstractPayPlugin plugin, string cancel)[]
         {
@@ -97,11 +97,11 @@ public class PayTests
         {
             SetPayWay(null);
         }
-    }
+    });
 
     // The pay way picks the shop table, the plugin, and the channel's own pay point for the first coin pack (its first fields).
     [Fact]
-    public void Pay_way_picks_the_shop_table_the_plugin_and_its_pay_point()
+    public void Pay_way_picks_the_shop_table_the_plugin_and_its_pay_point() => Isolated.Run(() =>
     {
         Boot();
         ShopInfo[] defaults = ShopInfoData.datas;
@@ -143,7 +143,7 @@ public class PayTests
             ShopInfoData.datas = defaults;
             ShopInfoManager.PreparePayChannel();
         }
-    }
+    });
 
     // A fresh player past Payment.CancelPay's first 5 seconds, with a panel for dialogs, 100 coins and 5 N2O.
     static void Boot()

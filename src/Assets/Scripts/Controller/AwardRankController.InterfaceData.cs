@@ -5,7 +5,6 @@ public class AwardRankController : AbstractController
 {
 	public AwardRankView rankView;
 
-	[System.NonSerialized]
 	public ViewAwardRankOnline awardRankView;
 
 	private string sceneNameCurrent;

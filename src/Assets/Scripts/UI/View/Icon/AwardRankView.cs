@@ -39,7 +39,6 @@ public class AwardRankView : AbstractView {
     private float elapsed2ViewScroll;
 
     public UITexture imgBackground;
-    [System.NonSerialized]
     public CommonController commonController;
 
     private bool isMoveable = true;
