@@ -149,7 +149,8 @@ namespace UnityEngine
                 if (c != null) added.Add(c);
             }
             foreach (Line child in l.children) Build(child, go.tr);
-            var leaveNull = l.values.Where(v => v.value == "none").Select(v => v.field).ToList();
+            // "none", or a child's name, leaves the field to the value: no placeholder
+            var leaveNull = l.values.Where(v => v.value == "none" || !v.field.Contains('.') && go.tr.Find(v.value) != null).Select(v => v.field).ToList();
             foreach (Component c in added) Fields.Fill(c, 0, new List<Type> { c.GetType() }, leaveNull);
             foreach (var (field, value) in l.values)
             {
@@ -161,36 +162,59 @@ namespace UnityEngine
                 Component owner = path.Length > 1 ? added.FirstOrDefault(c => c.GetType().Name == path[0]) : null;
                 int at = owner is null ? 0 : 1;
                 if (owner is null) owner = added.FirstOrDefault(c => Fields.Serialized(c.GetType()).Any(f => f.Name == path[0]));
-                if (owner is null || !Assign(owner, path, at, value)) Debug.LogError("[Engine] " + l.where + ": cannot set '" + field + "' to '" + value + "'");
+                if (owner is null || !Assign(owner, path, at, value, go)) Debug.LogError("[Engine] " + l.where + ": cannot set '" + field + "' to '" + value + "'");
             }
             return go;
         }
 
-        // Sets the member path[at..] of target (a component or a serialized object) from the text; an int on an array or List field is its length.
-        static bool Assign(object target, string[] path, int at, string text)
+        // Sets the member path[at..] of target (a component or a serialized object) from the text: an object field or
+        // element to the line's child of that name; an array or List field to that many elements; other fields to the value.
+        static bool Assign(object target, string[] path, int at, string text, GameObject go)
         {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (; at < path.Length - 1; at++)
             {
                 if (target is IList list) target = int.TryParse(path[at], out int i) && i < list.Count ? list[i] : null;
-                else target = target.GetType().GetField(path[at], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(target);
+                else target = target.GetType().GetField(path[at], all)?.GetValue(target);
                 if (target == null || target.GetType().IsValueType) return false;
             }
             string name = path[at];
-            FieldInfo f = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            PropertyInfo p = f == null ? target.GetType().GetProperty(name) : null;
-            Type t = f?.FieldType ?? (p != null && p.CanWrite ? p.PropertyType : null);
-            object v = t == null ? null : Value(t, text);
-            if (v == null) return false;
-            if ((t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) && target is Component c) Fields.MakeArray(c, f, (int)v);
-            else if (f != null) f.SetValue(target, v);
-            else p.SetValue(target, v);
+            Type t;
+            Action<object> set;
+            if (target is IList items && int.TryParse(name, out int index) && index < items.Count)
+            {
+                t = items.GetType().IsArray ? items.GetType().GetElementType() : items.GetType().GetGenericArguments()[0];
+                set = v => items[index] = v;
+            }
+            else
+            {
+                FieldInfo f = target.GetType().GetField(name, all);
+                PropertyInfo p = f == null ? target.GetType().GetProperty(name) : null;
+                t = f?.FieldType ?? (p != null && p.CanWrite ? p.PropertyType : null);
+                if (t == null) return false;
+                if ((t.IsArray || IsList(t)) && target is Component c && int.TryParse(text, out int count)) { Fields.MakeArray(c, f, count); return true; }
+                set = v => { if (f != null) f.SetValue(target, v); else p.SetValue(target, v); };
+            }
+            object value = Child(t, text, go) ?? Value(t, text);
+            if (value == null) return false;
+            set(value);
             return true;
+        }
+
+        static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+
+        // The line's child of that name (or path), as the field's type: a GameObject, a Transform or a component.
+        static object Child(Type t, string name, GameObject go)
+        {
+            Transform child = typeof(Object).IsAssignableFrom(t) ? go.tr.Find(name) : null;
+            if (child is null) return null;
+            return t == typeof(GameObject) ? child.go : t == typeof(Transform) ? child : (object)child.go.GetComponent(t);
         }
 
         static object Value(Type t, string text)
         {
             float[] n = text.Split(',').Select(x => float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
-            if (t.IsArray || t.IsGenericType || t == typeof(int)) return int.TryParse(text, out int i) ? i : null;
+            if (t == typeof(int)) return int.TryParse(text, out int i) ? i : null;
             if (t == typeof(float)) return n.Length == 1 && !float.IsNaN(n[0]) ? n[0] : null;
             if (t == typeof(bool)) return bool.TryParse(text, out bool b) ? b : null;
             if (t == typeof(string)) return text;

@@ -36,7 +36,6 @@ public class RaceManager : MonoBehaviour
     
     [HideInInspector] 
     public StrategyManager strategyMgr; // 策略管理
-    [NonSerialized]
     public RaceResource res;
     [HideInInspector]
     public WMRaceWay raceway;

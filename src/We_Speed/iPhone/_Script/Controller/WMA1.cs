@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class WMA1 : WMB1

@@ -4,9 +4,9 @@ using UnityEngine;
 
 public class WMB1 : MonoBehaviour
 {
-	protected const string NAME_Body = "Body";
+	private const string NAME_Body = "Body";
 
-	protected const string NAME_Wheel = "Wheel";
+	private const string NAME_Wheel = "Wheel";
 
 	private static readonly Vector3[] wheelPositions = new Vector3[4]
 	{
