@@ -78,9 +78,13 @@ public static class Program
         return false;
     }
 
+    // NAME is an object's name or the end of its path; NAME#k takes the k-th such active object, else the last one.
     static void Click(string name)
     {
-        GameObject target = Active().LastOrDefault(go => go.name == name || PathOf(go).EndsWith("/" + name));
+        int hash = name.LastIndexOf('#'), k = 0;
+        if (hash > 0 && int.TryParse(name.Substring(hash + 1), out k)) name = name.Substring(0, hash);
+        var matches = Active().Where(go => go.name == name || PathOf(go).EndsWith("/" + name)).ToList();
+        GameObject target = k > 0 ? matches.ElementAtOrDefault(k - 1) : matches.LastOrDefault();
         if (target == null) { Console.WriteLine("no active object " + name); return; }
         Console.WriteLine("click " + PathOf(target));
         target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
