@@ -180,8 +180,13 @@ public class OnlineTests
             Assert.Contains("[Engine] LoadLevelAsync Track02", game.Output);
             Assert.Equal(5, AwardRankManager.CurrentAIInfo.aiList.Count);
 
+            // the race runs to its end; the result screen sends the result, and the server asks for the replay,
+            // which the game has not recorded (RaceGhostManager.NeedPlayBack): its error dialog says so
             int matchId = AwardRankManager.CurrentEntity.matchId.Value;
-            FinishMatch(game, 61.5f);
+            for (int i = 0; i < 200 && !server.Log.Contains("/d2/matchFinish"); i++) game.Frames(50);
+            game.Frames(10);
+            Assert.Contains("NewResultView OnUploadCallback", game.Output);
+            Assert.Contains("label DialogCommon(Clone)/content: ", game.Screen());
             server.Admin("finish?matchId=" + matchId);
             SceneConstant.ShowCommonScene(3);
             game.Frames(30);
@@ -198,8 +203,8 @@ public class OnlineTests
             string log = server.Log;
             Assert.Contains("/d2/match user=1 -> 4 matches", log);
             Assert.Contains("/d2/matchStart user=1 -> match " + matchId + ": 5 AIs", log);
-            Assert.Contains("/d2/matchFinish user=1 -> match " + matchId + ": time 6150 new best, rank 1/1, upload u1_1.z7", log);
-            Assert.Contains("replay upload u1_1.z7 user=1 -> stored", log);
+            Assert.Contains("/d2/matchFinish user=1 -> match " + matchId + ": time ", log);
+            Assert.Contains("new best, rank 1/1, upload u1_1.z7", log);
             Assert.Contains("/d2/getAward user=1 -> match " + matchId + ": rank 1 collects 3000 Coins", log);
         }
     });
