@@ -44,7 +44,7 @@ public static class Program
         return Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
     }
 
-    static void Frames(int n)
+    public static void Frames(int n)
     {
         for (int i = 0; i < n && !Player.QuitRequested; i++) Player.Frame();
     }
@@ -79,7 +79,7 @@ public static class Program
     }
 
     // NAME is an object's name or the end of its path; NAME#k takes the k-th such active object, else the last one.
-    static void Click(string name)
+    public static void Click(string name)
     {
         int hash = name.LastIndexOf('#'), k = 0;
         if (hash > 0 && int.TryParse(name.Substring(hash + 1), out k)) name = name.Substring(0, hash);
@@ -90,7 +90,7 @@ public static class Program
         target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
     }
 
-    static void Screen()
+    public static void Screen()
     {
         Console.WriteLine("scene " + Application.loadedLevelName);
         List<GameObject> active = Active().ToList();

@@ -76,25 +76,12 @@ public class OnlineTests
 
         public string Output { get { Console.Out.Flush(); return output.ToString(); } }
 
-        public void Frames(int n) { for (int i = 0; i < n; i++) Player.Frame(); }
+        public void Frames(int n) { Program.Frames(n); }
 
-        static string PathOf(GameObject go)
-        {
-            string path = go.name;
-            for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
-            return path;
-        }
-
-        static GameObject Find(string name, bool inactiveToo) =>
-            Player.Roots().Where(r => inactiveToo || r.activeSelf).SelectMany(r => r.GetComponentsInChildren<Transform>(inactiveToo))
-                .Select(t => t.gameObject).LastOrDefault(go => go.name == name || PathOf(go).EndsWith("/" + name));
-
-        // As the host's click: the last active object of that name or path.
+        // As the host's click (the last active object of that name or path), then a frame.
         public void Click(string name)
         {
-            GameObject go = Find(name, false);
-            Console.WriteLine(go == null ? "no active object " + name : "click " + PathOf(go));
-            go?.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            Program.Click(name);
             Frames(1);
         }
 
@@ -102,17 +89,16 @@ public class OnlineTests
         public void ClickHidden(string name)
         {
             Console.WriteLine("click (hidden) " + name);
-            Find(name, true).GetComponent<UIEventListener>().onClick(null);
+            Player.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Last(t => t.name == name)
+                .GetComponent<UIEventListener>().onClick(null);
         }
 
-        // As the host's screen: every active label with its path.
+        // As the host's screen; returns what it printed.
         public string Screen()
         {
-            var text = new StringBuilder("scene " + Application.loadedLevelName + "\n");
-            foreach (Transform t in Player.Roots().Where(r => r.activeSelf).SelectMany(r => r.GetComponentsInChildren<Transform>()))
-                foreach (UILabel l in t.GetComponents<UILabel>()) if (l.enabled) text.Append("label " + PathOf(t.gameObject) + ": " + l.text + "\n");
-            Console.Write(text);
-            return text.ToString();
+            int from = Output.Length;
+            Program.Screen();
+            return Output.Substring(from);
         }
 
         public void Dispose() { Console.SetOut(console); }
