@@ -49,15 +49,20 @@ public class GarageTests
         Assert.Contains("label ViewLevel(Clone)/titleBar/labelCoin: 12000", output);
     }
 
+    // Retrying the raced exam buys its ticket again: too few coins left, the result shows the shortfall dialog.
     [Fact]
-    public void An_exam_ticket_is_bought_then_the_garage_opens_for_that_exam()
+    public void An_exam_ticket_is_bought_then_the_garage_opens_for_that_exam_and_a_retry_buys_another()
     {
-        string output = HostRun.Run(Data(50000, ("index_exam_item", 8)),
-            "frames 60", "click btnExam", "frames 30", "screen", "click ItemExam(Clone)/btnExam", "frames 30", "screen", "prefs");
+        string output = HostRun.Run(Data(5000, ("index_exam_item", 8)),
+            "frames 60", "click btnExam", "frames 30", "screen", "click ItemExam(Clone)/btnExam", "frames 30", "screen", "prefs",
+            "click btnMain", "frames 10", "wait 200", "click btnRetry", "frames 5", "screen", "prefs");
         Assert.Contains("label ViewExam(Clone)/itemGrid/ItemExam(Clone)/labelLevelTicketCurrency: #1824800", output);
         Assert.Contains("pref ExamBuyed62 (int) = 1", output);
-        Assert.Contains("pref count_coin (string) = 45200", output);
+        Assert.Contains("pref count_coin (string) = 200", output);
         Assert.Contains("label ViewCar(Clone)/titleBar/labelTop: L-9 ", output);
+        Assert.Contains("label DialogBuyWithCoin(Clone)/labelLackCoin: #533 4800 4600", output);
+        Assert.DoesNotContain("[Exception]", output);
+        Assert.Equal("pref count_coin (string) = 200", output.Split('\n').Last(l => l.StartsWith("pref count_coin")));
     }
 
     [Fact]

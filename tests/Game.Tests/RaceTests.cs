@@ -164,14 +164,20 @@ public class RaceTests
         Assert.Contains("label UI Root (2D)/labelLap30: #144 1 0", output);
     }
 
+    // A pack ordered there is answered unpaid: the failure dialog opens over the shop; the back key closes the shop only.
     [Fact]
     public void With_no_N2O_left_the_nitro_button_opens_the_N2O_shop_and_the_race_waits()
     {
         string output = HostRun.Run(FirstRunNoGuide(("count_n2o", "0")), "frames 60", "wait 12", "click buttonNitro",
-            "frames 2", "screen", "wait 3", "screen", "click btnResume", "frames 10", "screen");
+            "frames 2", "screen", "wait 3", "click n2oWidget0", "frames 5", "screen", "click btnCancel", "frames 5", "press escape",
+            "frames 10", "screen", "wait 3", "screen", "prefs");
         Assert.Contains("!! NewN2OPauseView Start", output);
+        Assert.Contains("label DialogCommon(Clone)/content: #508 #463 30 1", output);
+        Assert.DoesNotContain("[Exception]", output);
+        Assert.DoesNotContain("NewViewPause", output);
         string[] times = Label(output, Hud + "labelTimes0");
         Assert.Equal(times[0], times[1]);
-        Assert.NotEqual(times[1], times[2]);
+        Assert.NotEqual(times[2], times[3]);
+        Assert.Equal(0, Pref(output, "count_n2o"));
     }
 }

@@ -256,7 +256,7 @@ public abstract class RaceUIBase : MonoBehaviour, PE_IUserInput
 		{
 			SwitchCameraView();
 		}
-		if (Input.GetKeyUp(KeyCode.Escape))
+		if (Input.GetKeyUp(KeyCode.Escape) && !raceManager.IsSuspended())
 		{
 			PauseRace();
 		}
