@@ -16,7 +16,7 @@ public class Logo : MonoBehaviour {
     }
 
     IEnumerator LoadNextLevel() {
-        yield return new WaitForSeconds(5000);
+        yield return new WaitForSeconds(5f);
         Application.LoadLevel("TestScene");
     }
 }
