@@ -31,6 +31,7 @@ public class GravityInputTip : MonoBehaviour
         if (delayTime > ROTATION_INTERVAL)
         {
             delayTime = shakeTime = 0f ;
+            startTime = currentTime ;
             direction = -direction ;
             return ;
         }
