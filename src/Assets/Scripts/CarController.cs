@@ -166,7 +166,12 @@ public class CarController : AbstractController {
     void StartGameafterAds(GameObject button)
     {
         CommonSceneAdsHandler.instance.OnFreeN2OConfirm(null);
-        Invoke("StartGame",3f);
+        Invoke("StartGameDelayed",3f);
+    }
+
+    private void StartGameDelayed()
+    {
+        StartGame(null);
     }
 
     protected void StartGameInvoke()
