@@ -94,6 +94,7 @@ public class GameSettings
             dailyCheckinAutoAlert = UnityEngine.PlayerPrefs.GetInt("daily_checkin_auto_alert", (int)SwitchEnum.ON);
             isFirstGame = UnityEngine.PlayerPrefs.GetInt("is_first_game", (int)SwitchEnum.ON);
             isCharged = UnityEngine.PlayerPrefs.GetInt("is_charged", -1);
+            mainCarId = UnityEngine.PlayerPrefs.GetInt("main_car_id", 0);
             controlWay = UnityEngine.PlayerPrefs.GetInt("control_way", (int)ControlWayEnum.DEFAULT);
             driveView = UnityEngine.PlayerPrefs.GetInt("drive_view", (int)DriveViewEnum.DEFAULT);
             musicSwitch = UnityEngine.PlayerPrefs.GetInt("music_switch", (int)SwitchEnum.ON);
@@ -814,7 +815,7 @@ public class GameSettings
     public static bool IsNewUser()
     {
         System.TimeSpan span = new System.TimeSpan(System.DateTime.Now.Ticks);
-        return (span.TotalSeconds - double.Parse(GameSettings.FirstLaunchTime) > 86400d);
+        return (span.TotalSeconds - double.Parse(GameSettings.FirstLaunchTime) <= 86400d);
     }
 
     public static bool IsDemoLevelFinished
