@@ -46,8 +46,8 @@ public class AwardRankManager
 		{
 			if (error == 0)
 			{
-				int? status = this.response.status;
-				if (status.Value != 0)
+				int? status = (this.response != null) ? this.response.status : null;
+				if (status.HasValue && status.Value != 0)
 				{
 					error = this.response.status.Value;
 				}
@@ -79,7 +79,7 @@ public class AwardRankManager
 				if (error == 0)
 				{
 					int? status = ((ResponseAwardRankUpdate)response).status;
-					if (!status.HasValue || status.Value != 0)
+					if (status.HasValue && status.Value != 0)
 					{
 						error = ((ResponseAwardRankUpdate)response).status.Value;
 					}
@@ -108,7 +108,7 @@ public class AwardRankManager
 
 	public int GetEntityAwardRankNum()
 	{
-		return (response != null) ? response.matchList.Count : 0;
+		return (response != null && response.matchList != null) ? response.matchList.Count : 0;
 	}
 
 	public EntityAwardRank GetEntityAwardRank(int index)
