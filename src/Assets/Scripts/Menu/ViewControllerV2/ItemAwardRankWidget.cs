@@ -219,7 +219,7 @@ public class ItemAwardRankWidget : AbstractWidget {
         }
 
         RefershStartButton();
-        ShowMatchState(entityAwardRank.state.Value);
+        ShowMatchState(entityAwardRank.state ?? -1);
 
         btnStart.SetDelegate(ShowDetail);
         RefreshAwardRankList();
