@@ -19,6 +19,7 @@ public class ItemAwardWidget : AbstractWidget
 
     public void ShowInfo(int countMedal, string conditionShow, int award, int countTreasure)
     {
+        labelAward.text = award.ToString();
         if (countMedal > 0)
         {
             Destroy(imgRecord);
@@ -27,6 +28,7 @@ public class ItemAwardWidget : AbstractWidget
                 Destroy(medalList[i]);
             }
             labelCondition.text = conditionShow;
+            labelTreasure.text = countTreasure.ToString();
         }
         else
         {
