@@ -398,7 +398,7 @@ public class CarInfo
         mCurrentMaxSpeedLevel++;
         PlayerPrefs.SetInt(CAR_CURRENT_MAXSPEED_LEVEL+mId, mCurrentMaxSpeedLevel);
 
-        mCurrentAcceleLevel++;
+        mCurrentAcceleLevel = Mathf.Min(mCurrentAcceleLevel + 1, UpgradeInfos.Length - 1);
         PlayerPrefs.SetInt(CAR_CURRENT_ACCELE_LEVEL + mId, mCurrentAcceleLevel);
 
         if (delUpdateUI != null)
