@@ -688,7 +688,7 @@ public class NewResultView : AbstractView
 					InputDialogConfirm(null, ComponentConstant.UPDATE_INFO_TYPE_AFTER_GAME, true);
 				}
 	
-				if (level.RecordTime > totalCostTime && totalCostTime > 0 && level.RecordTime > 0 || level.RecordTime <= 0)
+				if (totalCostTime > 0 && (level.RecordTime > totalCostTime || level.RecordTime <= 0))
 				{
 					textRecord.spriteName = i18n.GetString(651);
 					textRecord.gameObject.SetActive(true);
