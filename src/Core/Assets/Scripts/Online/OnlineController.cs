@@ -261,7 +261,7 @@ public class OnlineController : MonoBehaviour {
         request.carLevel = CarInfoManager.GetCurrentCarInfo().CurrentMaxSpeedLevel;
         request.carPaint = CarInfoManager.GetCurrentCarInfo().GetCurrentSelectedPaint().GID ;
         request.crashCount = crashCount ;
-        request.matchTime = (int)(Math.Round (recode , 2)*100);
+        request.matchTime = (int)Math.Round(Math.Round (recode , 2)*100);
         request.n2oCount = n2oCount ;
         request.phoneNum = GameSettings.PhoneNumber ;
         request.realName =  GameSettings.RealName;
