@@ -190,7 +190,7 @@ public class TableDataProvider : MonoBehaviour
 
     public string FormatLargeNumber(int? num)
     {
-        if (num != null && num < 10000) return num.ToString();
+        if (num == null || num < 10000) return num.ToString();
         if (num != null && num > 100000) return string.Format("{0}W", num / 10000);
         return string.Format("{0:F1}W", num.Value / 10000f);
     }
