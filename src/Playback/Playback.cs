@@ -96,6 +96,7 @@ public class Playback
         }
         if (this.sizeLimit >= FPS_BUFFER_LIMIT_LENGTH)
         {
+            this._data = null;
             this.DeleteRecodeFile();
             return;
         }
@@ -649,16 +650,16 @@ public class Playback
                     pbdata2.Rotate = this.ReadVector(ref this.searchStart);
                     pbdata2.DriftAngle = (float)this.Readushort(ref this.searchStart) / 100f - 90f;
                     pbdata2.CarSteer = (float)this.ReadByte(ref this.searchStart) / 100f;
-                    if (i == carNum - 1)
-                    {
-                        pbdata2.DriftNitroProgress = (float)this.ReadByte(ref this.searchStart) / 100f;
-                        pbdata2.NitroCoolTime = (float)this.ReadByte(ref this.searchStart) / 100f;
-                        pbdata2.StockNitroProgress = (float)this.ReadByte(ref this.searchStart) / 100f;
-                        pbdata2.CurrentSpeed = (float)this.Readushort(ref this.searchStart) / 100f;
-                        pbdata2.CurrentTime = currentTime;
-                        v = this.ReadByte(ref this.searchStart);
-                        this.ReadNitroState(v, ref nitroList);
-                    }
+                }
+                if (i == carNum - 1)
+                {
+                    pbdata2.DriftNitroProgress = (float)this.ReadByte(ref this.searchStart) / 100f;
+                    pbdata2.NitroCoolTime = (float)this.ReadByte(ref this.searchStart) / 100f;
+                    pbdata2.StockNitroProgress = (float)this.ReadByte(ref this.searchStart) / 100f;
+                    pbdata2.CurrentSpeed = (float)this.Readushort(ref this.searchStart) / 100f;
+                    pbdata2.CurrentTime = currentTime;
+                    v = this.ReadByte(ref this.searchStart);
+                    this.ReadNitroState(v, ref nitroList);
                 }
                 pbdata.Add(pbdata2);
             }
