@@ -25,6 +25,7 @@ public class ChapterInfo {
         mHintStringId = hintStringId;
         mShopInfoId = shopInfoId;
         mRankId = rankId;
+		mChapterType = chapterType;
 		mUnlockLevel = PlayerPrefs.GetInt(UNLOCK_CHAPTER_LEVEL_TAG + mId, -1);
 		bIsLocked = mUnlockLevel == -1;
 	}
