@@ -380,7 +380,10 @@ public class NewResultController : AbstractController
 
 	public override void Back (GameObject button)
 	{
-		delBack(button);
+		if (delBack != null)
+		{
+			delBack(button);
+		}
 	}
 	
 	public static AbstractController Create(RaceRegister[] registers)
