@@ -164,7 +164,7 @@ public class AwardHintWidget : AbstractWidget {
 	}
 	
 	private void SetAwardSkillPoint(int skill) {
-		SetAwardSkillPoint(skill, 117, ArchiveInfoManager.GetCurrentArchivement().Icon);
+		SetAwardSkillPoint(skill, 118, ArchiveInfoManager.GetCurrentArchivement().Icon);
 	}
 	
 	private void SetAwardSkillPoint(int skill, int strDesc, string icon) {
