@@ -160,7 +160,7 @@ public class TabContent : MonoBehaviour
         if (error == 0)
         {
             int? status = dataProvider.GetResponse().status;
-            if(status == 0)
+            if(status == null || status == 0)
             {
                 RefreshTable();
                 UpdateScrollbar();

@@ -68,7 +68,7 @@ public class AwardRankController : AbstractController
 			if (error == 0)
 			{
 				int? status = responseAIInfo.status;
-				if (!status.HasValue || status.Value != 0)
+				if (status.HasValue && status.Value != 0)
 				{
 					OnlineController.Instance.ShowErrorMessage(responseAIInfo.status.Value, base.gameObject);
 					return;

@@ -376,7 +376,7 @@ public class NewResultView : AbstractView
 		{
 			if (error == 0)
 			{
-				if (resp.status.Value != 0)
+				if (resp.status.HasValue && resp.status.Value != 0)
 				{
 					OnlineController.Instance.ShowErrorMessage(resp.status.Value, gameObject, DoCancelMatch, DoCancelMatch);
 					panWaiting.gameObject.SetActive(false);

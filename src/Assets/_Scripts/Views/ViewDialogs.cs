@@ -280,7 +280,7 @@ public class InputCommonView : AbstractView {
             this.btnClose.gameObject.SetActive(true);
         } else {
             if (error == 0) {
-                if (resp.status.Value != 0) {
+                if (resp.status.HasValue && resp.status.Value != 0) {
                     error = resp.status.Value;
                 }
             }
