@@ -37,7 +37,7 @@ public class TabMatch: TabContent
 		}
 		recordSelf.carId = EntityAwardRank.GetUserCarGid((int)AwardRankManager.CurrentEntity.matchId);
 		recordSelf.crashCount = EntityAwardRank.GetUserCrashCount((int)AwardRankManager.CurrentEntity.matchId);
-		recordSelf.matchTime = (int)(Math.Round(EntityAwardRank.GetUserRecode((int)AwardRankManager.CurrentEntity.matchId), 2)* 100);
+		recordSelf.matchTime = (int)Math.Round(Math.Round(EntityAwardRank.GetUserRecode((int)AwardRankManager.CurrentEntity.matchId), 2)* 100);
 		recordSelf.n2oCount = EntityAwardRank.GetUserN2oCount((int)AwardRankManager.CurrentEntity.matchId);
 		recordSelf.replayFile = null;
 		recordSelf.replaySize = 0;
