@@ -90,14 +90,17 @@ public class RaceTests
     [Fact]
     public void A_paused_race_resumes_with_a_countdown_and_finishes()
     {
+        // the back key on the result screen leaves it standing
         string output = HostRun.Run(FirstRunNoGuide(), "frames 60", "wait 12", "press escape", "frames 3", "screen",
-            "wait 5", "screen", "click btnResume", "frames 5", "screen", "wait 130", "screen", "prefs");
+            "wait 5", "screen", "click btnResume", "frames 5", "screen", "wait 130", "screen", "prefs", "press escape", "frames 5", "screen");
         string[] times = Label(output, Hud + "labelTimes0");
         Assert.Equal(times[0], times[1]);
         Assert.Contains("label NewViewPause(Clone)/btnResume/label", output);
         Assert.Contains("label " + Hud + "resumeCountdown/labelNum: 3", output);
         Assert.Contains("!! NewResultView UpdateResult", output);
         Assert.Equal(1, Pref(output, "UnlockChapterLevel0"));
+        Assert.DoesNotContain("[Exception]", output);
+        Assert.Equal(2, Label(output, "UI Root (2D)/btnContinue/label").Length);
     }
 
     [Fact]
