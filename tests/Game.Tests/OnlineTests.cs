@@ -118,7 +118,7 @@ public class OnlineTests
 
     // A recorded race as Playback writes it: head (cars, track GID, direction, laps, lap times), each car's GID, paint,
     // top speed and name, frames of every car's place, then "END".
-    static byte[] Replay()
+    static byte[] Replay(int hideLastCarAt = -1)
     {
         var head = new MemoryStream();
         var w = new BinaryWriter(head);
@@ -133,8 +133,9 @@ public class OnlineTests
             w.Write(f * 0.03f);
             for (int car = 0; car < 2; car++)
             {
-                w.Write((byte)128); w.Write(f * 2f); w.Write(0f); w.Write(car * 4f);
-                w.Write(0f); w.Write(0f); w.Write(0f); w.Write((ushort)9000); w.Write((byte)0);
+                bool hidden = car == 1 && f == hideLastCarAt;
+                w.Write((byte)(hidden ? 0 : 128)); w.Write(f * 2f); w.Write(0f); w.Write(car * 4f);
+                if (!hidden) { w.Write(0f); w.Write(0f); w.Write(0f); w.Write((ushort)9000); w.Write((byte)0); }
             }
             w.Write((byte)0); w.Write((byte)0); w.Write((byte)0); w.Write((ushort)(f * 100)); w.Write((byte)0);
         }
@@ -218,6 +219,25 @@ public class OnlineTests
             Assert.Contains("[Engine] LoadLevel Track01", game.Output);
             Assert.False(RaceManager.IsNormal);
             Assert.Contains("replay download " + AwardRankManager.CurrentEntity.matchId + "/u1_1.z7 user=- -> ", server.Log);
+        }
+    });
+
+    // A distant computer car is recorded hidden, with its place only; the hero's bytes follow the last car all the same.
+    [Fact]
+    public void A_replay_whose_last_car_was_hidden_reads_the_next_frames_at_their_place() => Isolated.Run(() =>
+    {
+        using (var game = new Game(Menu))
+        {
+            File.WriteAllBytes(Playback.Filepath, Replay(0));
+            var playback = new Playback();
+            playback.PlayReset();
+            var frame = new System.Collections.ArrayList();
+            var nitros = new System.Collections.ArrayList();
+            playback.ReadRecodeBody(2, 0f, ref frame, ref nitros, false);
+            Assert.True(((PBData)frame[1]).Hide);
+            playback.ReadRecodeBody(2, 0.05f, ref frame, ref nitros, false);
+            Assert.Equal(new Vector3(2f, 0f, 0f), ((PBData)frame[0]).World);
+            Assert.Equal(1f, ((PBData)frame[1]).CurrentSpeed);
         }
     });
 
