@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The common scene's jobs (issue 4): chapters and levels, chapter unlock, exam tickets, the garage; through the host
+// The common scene's jobs: chapters and levels, chapter unlock, exam tickets, the garage; through the host
 // from the main menu. Then the rules they rest on, on the game's classes.
 public class GarageTests
 {

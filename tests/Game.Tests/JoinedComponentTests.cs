@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// First-commit components joined where the game runs them (issue 8).
+// First-commit components joined where the game runs them.
 public class JoinedComponentTests
 {
     // Level 1 (the second card) is a 2-lap time race: the HUD's ten-second countdown is hidden until the time left

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The start and the main menu's jobs (issue 3), through the host; then the rules they rest on.
+// The start and the main menu's jobs, through the host; then the rules they rest on.
 public class MenuTests
 {
     static string Day(int daysAgo) => DateTime.Now.Date.AddDays(-daysAgo).ToString();

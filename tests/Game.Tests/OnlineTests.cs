@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-// Online (issue 7): sync, leaderboards, the award-rank match and the ghost replay, against the server stand-in
+// Online: sync, leaderboards, the award-rank match and the ghost replay, against the server stand-in
 // (each test starts its own and reads its log). Sync goes through the host; the leaderboards and the award rank sit
 // behind buttons the game hides, so they run in-process and are reached as the game's code reaches them.
 public class OnlineTests

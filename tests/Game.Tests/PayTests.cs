@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Issue 5: shop and payment with real money; every order reaches the billing stand-in, which answers unpaid.
+// Shop and payment with real money; every order reaches the billing stand-in, which answers unpaid.
 public class PayTests
 {
     // Job 16 in the host: a chapter too dear for the coins held offers a coin pack; its order goes to the billing SDK,

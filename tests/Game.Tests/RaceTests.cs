@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The race (issue 6): the first-run tutorial race, a race from the garage, pause and resume, quit from pause;
+// The race: the first-run tutorial race, a race from the garage, pause and resume, quit from pause;
 // then the rules under them, read off what the host prints. Level 0 is a 3-lap rank race on Track01 (7 AIs);
 // the first start runs it (job 2), with the tutorial unless its guide is marked done (LEVEL_11).
 public class RaceTests
