@@ -158,20 +158,20 @@ public class Playback
                         {
                             b |= 32;
                         }
-                        if (((WMB1)this.wmcar[j]).IsDrift)
+                        if (this.wmcar[j].IsDrift)
                         {
                             b |= 16;
                         }
                         b |= (byte)this.wmcar[j].currentEffectNitros;
                         this.RecodeByte(ref this.fpsBufferUsed, b);
-                        this.RecodeVector(ref this.fpsBufferUsed, ((WMB1)this.wmcar[j]).carTransform.position);
+                        this.RecodeVector(ref this.fpsBufferUsed, this.wmcar[j].carTransform.position);
                         if (!flag)
                         {
                             ushort num3 = 0;
-                            this.RecodeVector(ref this.fpsBufferUsed, ((WMB1)this.wmcar[j]).carTransform.eulerAngles);
-                            num3 = (ushort)((((WMA1)this.wmcar[j]).BodyRotationAngle + 90f) * 100f);
+                            this.RecodeVector(ref this.fpsBufferUsed, this.wmcar[j].carTransform.eulerAngles);
+                            num3 = (ushort)((this.wmcar[j].BodyRotationAngle + 90f) * 100f);
                             this.Recodeushort(ref this.fpsBufferUsed, num3);
-                            this.RecodeByte(ref this.fpsBufferUsed, (byte)(((WMB1)this.wmcar[j]).carSteer * 100f));
+                            this.RecodeByte(ref this.fpsBufferUsed, (byte)(this.wmcar[j].carSteer * 100f));
                         }
                         if (!this.wmcar[j].IsAutoDriver)
                         {
@@ -186,7 +186,7 @@ public class Playback
                 this.RecodeByte(ref this.fpsBufferUsed, (byte)(((WMCar_Hero)this.wmcar[num]).driftNitro.GetProgress() * 100f));
                 this.RecodeByte(ref this.fpsBufferUsed, (byte)(((WMCar_Hero)this.wmcar[num]).stockNitro.GetCoolTimeProgress() * 100f));
                 this.RecodeByte(ref this.fpsBufferUsed, (byte)(((WMCar_Hero)this.wmcar[num]).stockNitro.GetProgress() * 100f));
-                this.Recodeushort(ref this.fpsBufferUsed, (ushort)(((WMB1)((WMCar_Hero)this.wmcar[num])).carSpeedKM * 100f));
+                this.Recodeushort(ref this.fpsBufferUsed, (ushort)(this.wmcar[num].carSpeedKM * 100f));
                 byte v = this.GetNitroState();
                 this.RecodeByte(ref this.fpsBufferUsed, v);
             }
@@ -402,7 +402,7 @@ public class Playback
             int index = this.wmcar[i].carId * FPS_BUFFER_EACH_HEAD_LENGTH + FPS_BUFFER_HEAD_LENGTH;
             this.RecodeInt32(ref index, this.wmcar[i].carGid);
             this.RecodeInt32(ref index, this.wmcar[i].carPaint);
-            this.RecodeFloat(ref index, ((WMA1)this.wmcar[i]).topSpeed);
+            this.RecodeFloat(ref index, this.wmcar[i].topSpeed);
             this.RecodeString(ref index, this.wmcar[i].playerName, FPS_BUFFER_EACH_NAME_LENGTH);
             num += FPS_BUFFER_EACH_HEAD_LENGTH;
         }

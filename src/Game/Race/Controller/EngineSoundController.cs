@@ -85,7 +85,7 @@ public class EngineSoundController : MonoBehaviour
         valtomuTime = 0;
         pitchStep = 0;
 
-        carSpeedSpanScale = ((((WMCar)wmCar).topSpeed - UpgradeInfoData.datas[0][0].MaxSpeed) / (UpgradeInfoData.datas[UpgradeInfoData.datas.Length - 1][UpgradeInfoData.datas[0].Length - 1].MaxSpeed - UpgradeInfoData.datas[0][0].MaxSpeed))*0.3f + 0.8f;
+        carSpeedSpanScale = ((wmCar.topSpeed - UpgradeInfoData.datas[0][0].MaxSpeed) / (UpgradeInfoData.datas[UpgradeInfoData.datas.Length - 1][UpgradeInfoData.datas[0].Length - 1].MaxSpeed - UpgradeInfoData.datas[0][0].MaxSpeed))*0.3f + 0.8f;
     }
 
     private void playEngineSound()
@@ -135,10 +135,10 @@ public class EngineSoundController : MonoBehaviour
         }
         else if (!waitForStart && raceManager.Status == RaceStatus.Racing)
         {
-            float percent = ((WMCar)wmCar).carSpeedKM/((WMCar)wmCar).topSpeed; 
+            float percent = wmCar.carSpeedKM/wmCar.topSpeed; 
             valtomuTime += Time.deltaTime;
                         
-            if ( !((WMCar)wmCar).carBrake || ( ((WMCar)wmCar).carBrake && ((WMCar)wmCar).IsDrift ) )
+            if ( !wmCar.carBrake || ( wmCar.carBrake && wmCar.IsDrift ) )
             {
                 if ( oldbrakestate != brakestate )
                 {
@@ -211,7 +211,7 @@ public class EngineSoundController : MonoBehaviour
                     }
                     float pitchNitroOff = ((percent - gearShiftRatio[2]) * Time.deltaTime/3)*carSpeedSpanScale;
 
-                    if (((WMCar)wmCar).carNitro)
+                    if (wmCar.carNitro)
                     {
                         engineAudio.pitch += pitchNitroOff;
                         if (engineAudio.pitch > 1.2f * carSpeedSpanScale)
@@ -390,7 +390,7 @@ public class EngineSoundController : MonoBehaviour
 
     AudioClip GetGearShiftAudio()
     {
-        if ( ((WMCar)wmCar).carBrake )
+        if ( wmCar.carBrake )
         {
             return engineSounds[(int)EngineSoundType.EAUDIO_GEAR_SHIFT_DOWN];
         }

@@ -199,7 +199,7 @@ public class RaceGhostManager : RaceManager
                     }
                     ghostCars[i] = cars[i] = CreateVehicle(i, info, pos.position, pos.rotation, (i != heroPosition), true);
                     registers[i] = cars[i].register;
-                    ((WMA1)cars[i]).topSpeed = (float)pbTopSpeed[i];
+                    cars[i].topSpeed = (float)pbTopSpeed[i];
                     if (RaceManager.AfterGame || cars[i].IsAutoDriver)
                     {
                         cars[i].HideRaceCard(true);

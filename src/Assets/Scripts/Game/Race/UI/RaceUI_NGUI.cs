@@ -278,7 +278,7 @@ public class RaceUI_NGUI : RaceUIBase
 		itemNitro.Setup(watchCar);
 		UpdateControls();
 		panelAward.SetContent(LevelInfoManager.GetSelectedLevelInfo());
-		showTopSpeed = (int)(((WMA1)watchCar).topSpeed * RaceConst.GLOBAL_SPEED_RATIO_DIV);
+		showTopSpeed = (int)(watchCar.topSpeed * RaceConst.GLOBAL_SPEED_RATIO_DIV);
 		touchTipTimes = 0;
 	}
 
