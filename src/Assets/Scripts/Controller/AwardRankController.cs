@@ -305,7 +305,7 @@ public class AwardRankController : AbstractController
 		CarController.entry = 4;
 		CarView.entry = 0;
 		AudioUtil.PlaySoundEffect(rankView.soundContinue);
-		SceneConstant.ReplaceScene(this, 3, 1);
+		SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Award, (int)SceneConstant.SceneEnum.Car);
 	}
 
 	public void Init(CommonController controller)

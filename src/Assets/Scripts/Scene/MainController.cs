@@ -215,7 +215,7 @@ Debug.Log("!! MainController ExitGame =============");
 		AudioUtil.PlaySoundEffect(mainView.soundContinue);
 		UMengConstant.CheckFirstLevelView();
 		UMengConstant.CheckFirstClickLevel();
-		SceneConstant.ShowCommonScene(0);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 		YAdsController.ShowInsert(2, "地图界面弹出插屏");
 		YAdsController.ShowFullVideo(3, "地图界面弹出全屏视频");
 		YAdsController.ShowBanner("BOTTOM");
@@ -225,7 +225,7 @@ Debug.Log("!! MainController ExitGame =============");
 Debug.Log("!! MainController ShowExamMode ====");
 		UMengConstant.CheckFirstExamView();
 		AudioUtil.PlaySoundEffect(mainView.soundContinue);
-		SceneConstant.ShowCommonScene(2);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Exam);
 		YAdsController.ShowBanner("BOTTOM");
 	}
 	
@@ -235,7 +235,7 @@ Debug.Log("!! MainController ShowExamMode ====");
 		CarView.entry = 1;
 		UMengConstant.CheckFirstClickCar();
 		SceneConstant.isAwardRank =false;
-		SceneConstant.ShowCommonScene(1);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
 	}
 	
 	void ShowMoreGames (GameObject go){
@@ -246,7 +246,7 @@ Debug.Log("!! MainController ShowExamMode ====");
 	void ShowAwardRank (GameObject button){
 		Adjust.OnEvent("manh12");
 		AudioUtil.PlaySoundEffect(mainView.soundContinue);
-		SceneConstant.ShowCommonScene(3);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Award);
 	}
 	
 	void ShowBigGift(GameObject go){

@@ -420,7 +420,7 @@ public class NewResultView : AbstractView
 	{
 		Debug.Log("!! NewResultView Back --------");
 		
-		SceneConstant.ShowCommonScene(3);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Award);
 	}
 
 	private void ShowPanelBenefit(GameObject btn)

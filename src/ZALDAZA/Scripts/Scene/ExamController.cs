@@ -152,7 +152,7 @@ public class ExamController : AbstractController {
 		CarController.entry = 2;
 		CarView.entry = 0;
 		AudioUtil.PlaySoundEffect(examView.soundContinue);
-		SceneConstant.ReplaceScene(this, 2, 1);
+		SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Exam, (int)SceneConstant.SceneEnum.Car);
 	}
 
 	public void Init(CommonController controller) {

@@ -125,7 +125,7 @@ public class ItemChapterWidget : AbstractWidget
             index = LevelInfoManager.GetExamChapter().LevelInfos.Count - 1;
 
         GameSettings.IndexExamPage = this.index - 1;
-        SceneConstant.ShowCommonScene(2);
+        SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Exam);
     }
 
     private void UnlockChapter(GameObject button)

@@ -45,11 +45,11 @@ public class NewPauseController : AbstractController
 		}
 		else if ((LevelInfoManager.GetSelectedLevelInfo()).ChapterId == 9)
 		{
-			SceneConstant.ShowCommonScene(2);
+			SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Exam);
 		}
 		else
 		{
-			SceneConstant.ShowCommonScene(0);
+			SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 		}
 	}
 	

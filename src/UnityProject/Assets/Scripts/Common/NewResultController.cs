@@ -53,7 +53,7 @@ public class NewResultController : AbstractController
 	private void BackToCarView(GameObject button)
 	{
 		CarController.entry = 3;
-		SceneConstant.ShowCommonScene(1);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
 	}
 	
 	private void Continue( GameObject button)
@@ -69,7 +69,7 @@ public class NewResultController : AbstractController
         
         if(gid == 9)
         {
-        	SceneConstant.ShowCommonScene(2);
+        	SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Exam);
         }
         else
         {
@@ -79,7 +79,7 @@ public class NewResultController : AbstractController
 	
 	private void ReturnToLevel(GameObject btn)
 	{
-		SceneConstant.ShowCommonScene(0);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 	}
 	
 	private void RetrySuccess(string msg)
@@ -113,7 +113,7 @@ public class NewResultController : AbstractController
 		Debug.Log("!! NewResultController NextLevel ====="+btn.name);	
 		if(LevelInfoManager.GetSelectedLevelInfo().Id + 1 == LevelInfoManager.GetExamChapter().LevelInfos[0].Id)
 		{
-			SceneConstant.ShowCommonScene(0);
+			SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 			return;
 		}
 		LevelInfoManager.SetSelectedLevelInfo(LevelInfoManager.GetSelectedLevelInfo().Id + 1);

@@ -16,11 +16,11 @@ public class RaceStatusStopPB : RaceStatusItem
         if (SceneConstant.isAwardRank)
         {
             AwardRankView.FromAwardRank = true;
-            SceneConstant.ShowCommonScene(3);
+            SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Award);
         }
         else
         {
-            SceneConstant.ShowCommonScene(1);
+            SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
         }
     }
 

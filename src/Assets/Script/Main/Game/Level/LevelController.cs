@@ -192,7 +192,7 @@ public class LevelController : AbstractController
 	{
 		CarController.entry = (int)CarController.EntryEnum.level;
 		CarView.entry = (int)CarView.EntryEnum.normal;
-		SceneConstant.ReplaceScene(this, 0, 1);
+		SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Level, (int)SceneConstant.SceneEnum.Car);
 	}
 
 	public void Init(CommonController controller)
