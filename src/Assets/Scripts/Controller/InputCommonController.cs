@@ -24,6 +24,7 @@ public class InputCommonController : AbstractController
     }
     public void Close()
     {
+        base.EnableLevelView();
         if (this.inputCommonView.ScaleAble)
         {
             this.inputCommonView.MoveOut();
