@@ -1,13 +1,20 @@
-// Stands in for the game's server (:9814/d2/<action>) and replay servers (:8666 upload, :8664 download).
+// Stands in for the game's server (:9814/d2/<action>) and replay servers (:8666 upload, :8664 download), over TLS.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
 
 public sealed class Options
 {
@@ -17,6 +24,7 @@ public sealed class Options
     public int[] Tracks = { 22001, 22002 };
     public int MatchHours = 24, ReviewMinutes = 10, AwardDays = 7, AiCount = 5, EntryFee = 200;
     public bool NoSms;
+    public string Cert = "gameserver.pem";
     public string Key = "YOUR_KEY", Iv = "YOUR_IV_";   // what Utils.ConvertString2Bytes/ConvertBytes2String pass to DesUtil
 
     public const string Usage =
@@ -33,6 +41,8 @@ public sealed class Options
   --ai-count N           AI opponents per match start (5)
   --entry-fee N          coin fee of the paying match series (200)
   --no-sms               answer smsSupport with support=false for everyone
+  --cert FILE            where each start writes its own TLS certificate, made for --host, for the game to
+                         trust (GAME_SERVER_CERT=FILE) (gameserver.pem)
   --key K --iv V         DES key/iv (YOUR_KEY / YOUR_IV_, as the game's Utils)
 admin (game port, plain text): /admin/black?userId=N  /admin/unblack?userId=N
   /admin/finish?matchId=N (end now, publish awards)  /admin/state";
@@ -59,6 +69,7 @@ admin (game port, plain text): /admin/black?userId=N  /admin/unblack?userId=N
                 case "--ai-count": o.AiCount = Math.Max(0, Math.Min(7, int.Parse(next()))); break;
                 case "--entry-fee": o.EntryFee = Math.Max(0, int.Parse(next())); break;
                 case "--no-sms": o.NoSms = true; break;
+                case "--cert": o.Cert = next(); break;
                 case "--key": o.Key = next(); break;
                 case "--iv": o.Iv = next(); break;
                 default: throw new ArgumentException("unknown option " + a);
@@ -90,20 +101,37 @@ public static class Program
         catch (Exception e) when (e is ArgumentException || e is FormatException) { Console.Error.WriteLine(e.Message); Console.Error.WriteLine(Options.Usage); return 2; }
         store = new Store(o);
 
-        var listener = new HttpListener();
-        string host = o.Host == "0.0.0.0" || o.Host == "*" ? "+" : o.Host;
-        foreach (int port in new[] { o.Port, o.UploadPort, o.DownloadPort }.Distinct())
-            listener.Prefixes.Add(string.Format("http://{0}:{1}/", host, port));
-        string prefixes = string.Join(" ", listener.Prefixes);
-        try { listener.Start(); }
-        catch (HttpListenerException e) { Console.Error.WriteLine("cannot listen on {0}: {1}", prefixes, e.Message); return 1; }
-        Console.WriteLine("game server http://{0}:{1}/d2/  replay upload :{2}  replay download :{3}  tracks {4}  black-listed [{5}]",
-            o.Host, o.Port, o.UploadPort, o.DownloadPort, string.Join(",", o.Tracks), string.Join(",", o.Black));
-        while (true)
+        X509Certificate2 cert = Certificate(o.Host, o.Cert);
+        WebApplicationBuilder builder = WebApplication.CreateBuilder();
+        builder.Logging.ClearProviders();
+        IPAddress address = o.Host == "0.0.0.0" || o.Host == "*" ? IPAddress.Any : Dns.GetHostAddresses(o.Host)[0];
+        builder.WebHost.ConfigureKestrel(k =>
         {
-            HttpListenerContext ctx = await listener.GetContextAsync();
-            _ = Task.Run(() => Handle(ctx));
-        }
+            k.AllowSynchronousIO = true;
+            foreach (int port in new[] { o.Port, o.UploadPort, o.DownloadPort }.Distinct())
+                k.Listen(address, port, l => l.UseHttps(cert));
+        });
+        WebApplication app = builder.Build();
+        app.Run(ctx => { Handle(ctx); return Task.CompletedTask; });
+        try { await app.StartAsync(); }
+        catch (IOException e) { Console.Error.WriteLine("cannot listen on {0}: {1}", o.Host, e.Message); return 1; }
+        Console.WriteLine("game server https://{0}:{1}/d2/  replay upload :{2}  replay download :{3}  tracks {4}  black-listed [{5}]",
+            o.Host, o.Port, o.UploadPort, o.DownloadPort, string.Join(",", o.Tracks), string.Join(",", o.Black));
+        await app.WaitForShutdownAsync();
+        return 0;
+    }
+
+    // A certificate for the host, new at each start; its public part goes to the file that the game trusts.
+    static X509Certificate2 Certificate(string host, string file)
+    {
+        var request = new CertificateRequest("CN=" + host, RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        var names = new SubjectAlternativeNameBuilder();
+        IPAddress ip;
+        if (IPAddress.TryParse(host, out ip)) names.AddIpAddress(ip); else names.AddDnsName(host);
+        request.CertificateExtensions.Add(names.Build());
+        X509Certificate2 cert = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+        File.WriteAllText(file, cert.ExportCertificatePem());
+        return cert;
     }
 
     static void Log(string what, object user, string summary)
@@ -111,44 +139,43 @@ public static class Program
         Console.WriteLine("{0:HH:mm:ss} {1} user={2} -> {3}", DateTime.Now, what, user ?? "-", summary);
     }
 
-    static void Handle(HttpListenerContext ctx)
+    static void Handle(HttpContext ctx)
     {
-        HttpListenerRequest req = ctx.Request;
-        string path = req.Url.AbsolutePath;
-        int port = req.LocalEndPoint.Port;
+        HttpRequest req = ctx.Request;
+        string path = req.Path.ToUriComponent();
+        int port = ctx.Connection.LocalPort;
         try
         {
             byte[] body;
-            using (var ms = new MemoryStream()) { req.InputStream.CopyTo(ms); body = ms.ToArray(); }
+            using (var ms = new MemoryStream()) { req.Body.CopyTo(ms); body = ms.ToArray(); }
 
             if (port == o.Port && path.StartsWith("/d2/"))
                 GameAction(ctx, path.Substring(4), body);
             else if (port == o.Port && path.StartsWith("/admin/"))
                 Admin(ctx, path.Substring(7));
-            else if (port == o.UploadPort && path == "/D2-replay_fo/replay" && req.HttpMethod == "POST")
+            else if (port == o.UploadPort && path == "/D2-replay_fo/replay" && req.Method == "POST")
                 Upload(ctx, body);
-            else if (port == o.DownloadPort && path.StartsWith("/replay_fo/") && req.HttpMethod == "GET")
+            else if (port == o.DownloadPort && path.StartsWith("/replay_fo/") && req.Method == "GET")
                 Download(ctx, path.Substring(11));
             else
             {
-                Log(req.HttpMethod + " :" + port + path, null, "404");
+                Log(req.Method + " :" + port + path, null, "404");
                 Reply(ctx, 404, Encoding.UTF8.GetBytes("not found"));
             }
         }
         catch (Exception e)
         {
-            Log(req.HttpMethod + " :" + port + path, null, "500 " + e.GetType().Name + ": " + e.Message);
+            Log(req.Method + " :" + port + path, null, "500 " + e.GetType().Name + ": " + e.Message);
             try { Reply(ctx, 500, Encoding.UTF8.GetBytes(e.Message)); } catch { }
         }
     }
 
-    static void Reply(HttpListenerContext ctx, int code, byte[] data, string type = "text/plain; charset=utf-8")
+    static void Reply(HttpContext ctx, int code, byte[] data, string type = "text/plain; charset=utf-8")
     {
         ctx.Response.StatusCode = code;
         ctx.Response.ContentType = type;
-        ctx.Response.ContentLength64 = data.Length;
-        ctx.Response.OutputStream.Write(data, 0, data.Length);
-        ctx.Response.Close();
+        ctx.Response.ContentLength = data.Length;
+        ctx.Response.Body.Write(data, 0, data.Length);
     }
 
     // ------------------------------------------------------------------ game actions
@@ -157,7 +184,7 @@ public static class Program
 
     /// <summary>The game posts Utils.ConvertString2Bytes(json): UTF-8 of base64(DES-CBC(json)); the answer goes
     /// back the same way and is read with Utils.ConvertBytes2String.</summary>
-    static void GameAction(HttpListenerContext ctx, string action, byte[] body)
+    static void GameAction(HttpContext ctx, string action, byte[] body)
     {
         if (!Actions.Contains(action))
         {
@@ -303,15 +330,15 @@ public static class Program
 
     /// <summary>OnlineController.doUpload: WWWForm.AddBinaryData("recode", bytes) to
     /// POST_URL_RECODE?matchId=&userId=&fileName=; the game only looks at the HTTP status.</summary>
-    static void Upload(HttpListenerContext ctx, byte[] body)
+    static void Upload(HttpContext ctx, byte[] body)
     {
-        var q = ctx.Request.QueryString;
+        var q = ctx.Request.Query;
         int matchId, userId;
         string fileName = q["fileName"];
         string what = "replay upload " + fileName;
         if (!int.TryParse(q["matchId"], out matchId) || !int.TryParse(q["userId"], out userId) || !SafeName(fileName))
         {
-            Log(what, q["userId"], "400 bad matchId/userId/fileName");
+            Log(what, (string)q["userId"], "400 bad matchId/userId/fileName");
             Reply(ctx, 400, Encoding.UTF8.GetBytes("bad matchId/userId/fileName"));
             return;
         }
@@ -330,7 +357,7 @@ public static class Program
 
     /// <summary>OnlineController.doDownLoad: GET GET_URL_RECODE/{matchId}/{replayFile}; the game checks the size
     /// against replaySize from matchRank.</summary>
-    static void Download(HttpListenerContext ctx, string rest)
+    static void Download(HttpContext ctx, string rest)
     {
         string[] parts = rest.Split('/');
         int matchId;
@@ -391,9 +418,9 @@ public static class Program
 
     // ------------------------------------------------------------------ admin
 
-    static void Admin(HttpListenerContext ctx, string what)
+    static void Admin(HttpContext ctx, string what)
     {
-        var q = ctx.Request.QueryString;
+        var q = ctx.Request.Query;
         int id;
         string answer;
         lock (store)
@@ -417,7 +444,7 @@ public static class Program
                     break;
             }
         }
-        Log("/admin/" + what + ctx.Request.Url.Query, q["userId"], what == "state" ? "state dump" : answer);
+        Log("/admin/" + what + ctx.Request.QueryString, (string)q["userId"], what == "state" ? "state dump" : answer);
         Reply(ctx, 200, Encoding.UTF8.GetBytes(answer + "\n"));
     }
 }

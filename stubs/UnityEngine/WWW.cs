@@ -1,8 +1,10 @@
-// Part of the stand-in for the Unity engine: WWW and WWWForm, real HTTP through HttpClient in the background.
+// Part of the stand-in for the Unity engine: WWW and WWWForm, real HTTP and HTTPS through HttpClient in the background.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -10,7 +12,7 @@ namespace UnityEngine
 {
     public class WWW : IDisposable
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { ServerCertificateCustomValidationCallback = Trusted }) { Timeout = TimeSpan.FromSeconds(15) };
         static readonly List<WWW> pending = new List<WWW>();
 
         readonly Task task;
@@ -29,6 +31,19 @@ namespace UnityEngine
             this.url = url;
             lock (pending) pending.Add(this);
             task = Task.Run(() => Send(request));
+        }
+
+        // The phone trusts the system's certificates and, where GAME_SERVER_CERT names its file, the server stand-in's.
+        static bool Trusted(HttpRequestMessage request, X509Certificate2 cert, X509Chain chain, SslPolicyErrors errors)
+        {
+            string file = Environment.GetEnvironmentVariable("GAME_SERVER_CERT");
+            if (errors != SslPolicyErrors.RemoteCertificateChainErrors || file == null) return errors == SslPolicyErrors.None;
+            using (var own = new X509Chain())
+            {
+                own.ChainPolicy.TrustMode = X509ChainTrustMode.CustomRootTrust;
+                own.ChainPolicy.CustomTrustStore.Add(X509Certificate2.CreateFromPem(System.IO.File.ReadAllText(file)));
+                return own.Build(cert);
+            }
         }
 
         static HttpRequestMessage Post(string url, HttpContent content) => new HttpRequestMessage(HttpMethod.Post, url) { Content = content };

@@ -13,7 +13,7 @@ public class OnlineTests
     static readonly (string, object)[] Menu = { ("is_demolevel_finished", 1), ("signin_date_time", DateTime.Now.Date.ToString()), ("count_coin", "5000") };
 
     static string Host(string data, params string[] commands) =>
-        HostRun.RunEnv(data, "1920x1080", new[] { ("GAME_SERVER_HOST", ServerStandIn.Host) }, commands);
+        HostRun.RunEnv(data, "1920x1080", new[] { ("GAME_SERVER_HOST", ServerStandIn.Host), ("GAME_SERVER_CERT", ServerStandIn.Cert) }, commands);
 
     [Fact]
     public void Sync_from_the_main_menu_uploads_the_user_and_keeps_the_status_the_server_sends()
@@ -66,6 +66,7 @@ public class OnlineTests
         public Game(params (string, object)[] prefs)
         {
             Environment.SetEnvironmentVariable("GAME_SERVER_HOST", ServerStandIn.Host);
+            Environment.SetEnvironmentVariable("GAME_SERVER_CERT", ServerStandIn.Cert);
             Console.SetOut(output);
             Player.SceneTablePath = Path.Combine(AppContext.BaseDirectory, "scenes.txt");
             Player.Boot(HostRun.NewData(prefs), 1920, 1080);

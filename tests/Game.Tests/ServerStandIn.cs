@@ -6,10 +6,12 @@ using System.Text;
 
 // Starts the server stand-in (stubs/GameServer) on the ports the game's code names, at a loopback address of this
 // test run's own (so that other runs on this machine don't meet it), and stops it. The game reaches it through
-// GAME_SERVER_HOST = Host (one address for the whole run: the game reads it once).
+// GAME_SERVER_HOST = Host (one address for the whole run: the game reads it once), and trusts its certificate
+// through GAME_SERVER_CERT = Cert.
 public sealed class ServerStandIn : IDisposable
 {
     public static readonly string Host = "127.0." + new Random().Next(1, 255) + "." + new Random().Next(2, 255);
+    public static readonly string Cert = Path.Combine(Path.GetTempPath(), "game-tests-" + Host + ".pem");
     readonly Process process;
     readonly StringBuilder log = new StringBuilder();
 
@@ -19,7 +21,7 @@ public sealed class ServerStandIn : IDisposable
         DirectoryInfo root = bin;
         while (!Directory.Exists(Path.Combine(root.FullName, "stubs", "GameServer"))) root = root.Parent;
         string dll = Path.Combine(root.FullName, "stubs", "GameServer", "bin", bin.Parent.Name, bin.Name, "GameServer.dll");
-        var psi = new ProcessStartInfo("dotnet", "\"" + dll + "\" --host " + Host + " " + string.Join(" ", args))
+        var psi = new ProcessStartInfo("dotnet", "\"" + dll + "\" --host " + Host + " --cert \"" + Cert + "\" " + string.Join(" ", args))
         {
             RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false
         };
@@ -36,7 +38,8 @@ public sealed class ServerStandIn : IDisposable
 
     public string Admin(string what)
     {
-        using (var http = new HttpClient()) return http.GetStringAsync("http://" + Host + ":9814/admin/" + what).Result;
+        var trusted = new HttpClientHandler { ServerCertificateCustomValidationCallback = (m, cert, c, e) => cert.ExportCertificatePem() == File.ReadAllText(Cert) };
+        using (var http = new HttpClient(trusted)) return http.GetStringAsync("https://" + Host + ":9814/admin/" + what).Result;
     }
 
     public void Dispose()

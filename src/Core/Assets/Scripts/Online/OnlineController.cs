@@ -18,9 +18,9 @@ public class OnlineController : MonoBehaviour {
     }
 
     private static String SERVER_HOST = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "server.example";
-    private static String SERVER_PRE = "http://" + SERVER_HOST + ":9814/d2/";
-    private static String POST_URL_RECODE = "http://" + SERVER_HOST + ":8666/D2-replay_fo/replay?matchId={0}&userId={1}&fileName={2}";
-    private static String GET_URL_RECODE = "http://" + SERVER_HOST + ":8664/replay_fo/{0}/{1}";
+    private static String SERVER_PRE = "https://" + SERVER_HOST + ":9814/d2/";
+    private static String POST_URL_RECODE = "https://" + SERVER_HOST + ":8666/D2-replay_fo/replay?matchId={0}&userId={1}&fileName={2}";
+    private static String GET_URL_RECODE = "https://" + SERVER_HOST + ":8664/replay_fo/{0}/{1}";
 
 
     private static OnlineController instance;
