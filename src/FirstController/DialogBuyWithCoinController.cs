@@ -34,6 +34,7 @@ public class DialogBuyWithCoinController : AbstractController
 
     private void Close()
     {
+		EnableLevelView();
 		if(dialogCommonView.ScaleAble)
 		{
 	        dialogCommonView.MoveOut();

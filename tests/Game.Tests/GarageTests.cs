@@ -131,6 +131,31 @@ public class GarageTests
         return Player.Build("Garage: AbstractController UIPanel").GetComponent<AbstractController>();
     }
 
+    // The level list stops its page swipe under a dialog; each dialog that opens over it gives the swipe back as it closes.
+    [Fact]
+    public void The_level_pages_swipe_again_once_a_dialog_over_them_closes() => Isolated.Run(() =>
+    {
+        Player.SceneTablePath = Path.Combine(AppContext.BaseDirectory, "scenes.txt");
+        Player.Boot(Data(100), 1920, 1080);
+        Player.LoadLevel("Welcome");
+        Program.Frames(60);
+        Program.Click("btnOffline");
+        Program.Frames(30);
+        foreach (var (open, close) in new[] { ("btnArchive", "btnCloseArchivement"), ("btnBuyChapter", "btnCancel") })
+        {
+            Program.Click(open);
+            Program.Frames(5);
+            Program.Click(close);
+            Program.Frames(30);
+            int page = GameSettings.IndexLevelPage;
+            Player.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(1500, 300) });
+            Player.Frame();
+            Player.Touch(new Touch { phase = TouchPhase.Ended, position = new Vector2(300, 300) });
+            Program.Frames(30);
+            Assert.Equal((page + 1) % 9, GameSettings.IndexLevelPage);
+        }
+    });
+
     [Fact]
     public void Upgrades_cost_the_next_levels_speed_and_acceleration_prices_and_stop_at_the_top() => Isolated.Run(() =>
     {

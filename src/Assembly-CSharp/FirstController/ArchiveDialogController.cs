@@ -14,4 +14,9 @@ public class ArchiveDialogController : AbstractController {
 	{
 		Remove();
 	}
+
+	private void OnDestroy()
+	{
+		EnableLevelView();
+	}
 }
