@@ -42,6 +42,8 @@ namespace UnityEngine
         public Vector3 size { get; set; } = Vector3.one;
     }
 
+    // Unity's Collision and ContactPoint are read-only: only PhysX fills them. With no PhysX here, they can be set, so that
+    // WMH1, moving the car on the road itself, can hand a road-side contact to the cars' OnCollisionEnter.
     public class Collision
     {
         public ContactPoint[] contacts { get; set; } = new ContactPoint[0];
