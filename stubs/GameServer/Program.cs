@@ -121,13 +121,14 @@ public static class Program
         return 0;
     }
 
-    // A certificate for the host, new at each start; its public part goes to the file that the game trusts.
+    // A certificate for the host (on all addresses: for this machine's names), new at each start; its public part goes to the file that the game trusts.
     static X509Certificate2 Certificate(string host, string file)
     {
         var request = new CertificateRequest("CN=" + host, RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
         IPAddress ip;
-        if (IPAddress.TryParse(host, out ip)) names.AddIpAddress(ip); else names.AddDnsName(host);
+        if (host == "0.0.0.0" || host == "*") { names.AddIpAddress(IPAddress.Loopback); names.AddDnsName("localhost"); names.AddDnsName(Dns.GetHostName()); }
+        else if (IPAddress.TryParse(host, out ip)) names.AddIpAddress(ip); else names.AddDnsName(host);
         request.CertificateExtensions.Add(names.Build());
         X509Certificate2 cert = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
         File.WriteAllText(file, cert.ExportCertificatePem());
