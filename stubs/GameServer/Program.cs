@@ -101,10 +101,10 @@ public static class Program
         catch (Exception e) when (e is ArgumentException || e is FormatException) { Console.Error.WriteLine(e.Message); Console.Error.WriteLine(Options.Usage); return 2; }
         store = new Store(o);
 
-        X509Certificate2 cert = Certificate(o.Host, o.Cert);
+        IPAddress address = o.Host == "0.0.0.0" || o.Host == "*" ? IPAddress.Any : Dns.GetHostAddresses(o.Host)[0];
+        X509Certificate2 cert = Certificate(o.Host, address, o.Cert);
         WebApplicationBuilder builder = WebApplication.CreateBuilder();
         builder.Logging.ClearProviders();
-        IPAddress address = o.Host == "0.0.0.0" || o.Host == "*" ? IPAddress.Any : Dns.GetHostAddresses(o.Host)[0];
         builder.WebHost.ConfigureKestrel(k =>
         {
             k.AllowSynchronousIO = true;
@@ -122,12 +122,12 @@ public static class Program
     }
 
     // A certificate for the host (on all addresses: for this machine's names), new at each start; its public part goes to the file that the game trusts.
-    static X509Certificate2 Certificate(string host, string file)
+    static X509Certificate2 Certificate(string host, IPAddress address, string file)
     {
         var request = new CertificateRequest("CN=" + host, RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
         IPAddress ip;
-        if (host == "0.0.0.0" || host == "*") { names.AddIpAddress(IPAddress.Loopback); names.AddDnsName("localhost"); names.AddDnsName(Dns.GetHostName()); }
+        if (address.Equals(IPAddress.Any)) { names.AddIpAddress(IPAddress.Loopback); names.AddDnsName("localhost"); names.AddDnsName(Dns.GetHostName()); }
         else if (IPAddress.TryParse(host, out ip)) names.AddIpAddress(ip); else names.AddDnsName(host);
         request.CertificateExtensions.Add(names.Build());
         X509Certificate2 cert = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
